@@ -531,7 +531,7 @@ namespace SelteTia {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("SelteTia._Itcusbevent\0SelteTia._Itcusbevent2\0\0")]
-    public class tcusbwtcClass : Itcusbwtc, tcusbwtc, _Itcusbevent_Event, _Itcusbevent2_Event {
+    public partial class tcusbwtcClass : Itcusbwtc, tcusbwtc, _Itcusbevent_Event, _Itcusbevent2_Event {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(1)]
