@@ -18,6 +18,11 @@ namespace Obbera.Model
             get { return PluginVersion.Model; }
         }
 
+        public virtual string Name
+        {
+            get { return GetType().Name; }
+        }
+
         public ModelBase()
         {
             // Uses the runtime type's full name, so each derived model logs under its own name
