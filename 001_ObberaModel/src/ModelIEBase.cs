@@ -43,7 +43,7 @@ namespace Obbera.Model
             // its own " (*.ext)" after the name.
             if (FileTypeName.Contains("("))
             {
-                throw new FormatException("The sign '/' is not allowed for FileTypeName ");
+                throw new FormatException("The sign '(' is not allowed for FileTypeName ");
             }
         }
 

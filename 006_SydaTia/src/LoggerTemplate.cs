@@ -35,6 +35,7 @@ namespace SydaTia
 
 		protected LoggerTemplateBase()
 		{
+			TempUnit = TemperatureUnit.Celsius;
 			Channels = new List<ChannelTemplate>();
 		}
 	}
