@@ -94,14 +94,14 @@ namespace Obbera.Model
             object result = model.Add(pm.Protocol);
             if (result == null) throw new Exception("komich");
 
-            Marshal.ReleaseComObject(result);
+            if (Marshal.IsComObject(result)) Marshal.ReleaseComObject(result);
             result = null;
 
             // The writer is released before the result is checked, so it is freed on failure as
             // well.
             bool saveVi2Result = model.Save(fileName);
 
-            Marshal.ReleaseComObject(model);
+            if (Marshal.IsComObject(model)) Marshal.ReleaseComObject(model);
             model = null;
 
             if(!saveVi2Result)
@@ -287,7 +287,7 @@ namespace Obbera.Model
             {
                 if (tc17cfile != null)
                 {
-                    Marshal.ReleaseComObject(tc17cfile);
+                    if (Marshal.IsComObject(tc17cfile)) Marshal.ReleaseComObject(tc17cfile);
                 }
             }
         }
@@ -325,7 +325,7 @@ namespace Obbera.Model
         {
             if (null != cleanMe)
             {
-                Marshal.ReleaseComObject(cleanMe);
+                if (Marshal.IsComObject(cleanMe)) Marshal.ReleaseComObject(cleanMe);
                 cleanMe = null;
             }
         }

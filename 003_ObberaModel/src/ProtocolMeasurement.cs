@@ -1,3 +1,4 @@
+using Base = SydaTia;
 namespace Obbera.Model
 {
     using System;
@@ -355,7 +356,7 @@ namespace Obbera.Model
         /// </summary>
         public void DeleteProtocol()
         {
-            Marshal.ReleaseComObject(this._mProtocol);
+            if (Marshal.IsComObject(this._mProtocol)) Marshal.ReleaseComObject(this._mProtocol);
             this._mProtocol = null;
             if (DeleteProtocolCallback != null) this.DeleteProtocolCallback();
         }

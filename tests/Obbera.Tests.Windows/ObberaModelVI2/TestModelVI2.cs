@@ -3,6 +3,7 @@ namespace Obbera.Model.Test
     using System;    using System.Collections.Generic;    using System.IO;    using System.Threading;
     using NUnit.Framework;
     using TeldaNor;
+    using Obbera.Tests.ObberaModelVI2Tests;
 
     [TestFixture]
     [Category("device")]
@@ -11,10 +12,10 @@ namespace Obbera.Model.Test
         /// <summary>
         /// Device test needing a fixed local sample file.
         /// </summary>
-        private const string mSampleFile = @"C:\svn\pcsoftware\easylog\PrideNo\testdata\T3.vi2";
+        private static readonly string mSampleFile = Vi2Samples.T3;
         private ModelIEVI2 mTarget = null;
 
-        [TestFixtureSetUp]
+        [OneTimeSetUp]
         public void InitBeforeAll()
         {
             log4net.Config.XmlConfigurator.Configure();
@@ -41,7 +42,7 @@ namespace Obbera.Model.Test
             Assert.That(protocol.NumberOfChannels, Is.AtLeast(1), "at least one channel found");
 
             // First value of the sample file, within 0.1.
-            Assert.AreEqual(24.3, (double) protocol.GetMeasurand(0, 0).Value, 0.1);
+            Assert.AreEqual(24.3, (double)(SydaTia.ObberaDouble) protocol.GetMeasurand(0, 0).Value, 0.1);
         }
         
         /// <summary>
@@ -61,10 +62,10 @@ namespace Obbera.Model.Test
 
         }
 
-        [Test, ExpectedException(typeof(FileNotFoundException))]
+        [Test]
         public void Load_NotExistingFile_Exception()
         {
-            mTarget.ImportFrom("dsfsdsdf.vi2");
+            Assert.Throws<FileNotFoundException>(() => mTarget.ImportFrom("dsfsdsdf.vi2"));
         }
 
 
@@ -76,9 +77,9 @@ namespace Obbera.Model.Test
         {
             TestVI2Loader loader = new TestVI2Loader();
 
-            loader.Load(@"C:\svn\pcsoftware\easylog\PrideNo\testdata\T4.vi2");
+            loader.Load(Vi2Samples.T4);
             Assert.That(loader.Protocols.Count, Is.AtLeast(1));
-            string fileName = @"C:\temp\vi2file.vi2";
+            string fileName = Path.Combine(Path.GetTempPath(), "vi2file.vi2");
 
             // Removes output from an earlier run so the exists check proves this export wrote the
             // file.
@@ -102,7 +103,7 @@ namespace Obbera.Model.Test
         {
         }
 
-        [TestFixtureTearDown]
+        [OneTimeTearDown]
         public void CleanUpAfterAll()
         {
         }

@@ -5,18 +5,19 @@ using System;
     using Tcddka;
     using SydaTia;
     using TeldaNor;
+    using Obbera.Tests.ObberaModelVI2Tests;
 
     public class TestProtocolMeasurement
     {
         /// <summary>
         /// Expected values below assume this file: 1 channel, 206 rows, one day.
         /// </summary>
-        private const string mSampleFile = @"C:\svn\pcsoftware\easylog\PrideNo\testdata\T3.vi2";
+        private static readonly string mSampleFile = Vi2Samples.T3;
         private TestVI2Loader mModelVI2;
         private Protocol mProtocol;
         private ProtocolMeasurement mTarget;
 
-        [TestFixtureSetUp]
+        [OneTimeSetUp]
         public void InitBeforeAll()
         {
             mModelVI2 = new TestVI2Loader();
@@ -93,13 +94,14 @@ using System;
         /// errors.
         /// </summary>
         [TestCase(1, 0, 24.3F)]
-        [TestCase(0, 1, float.NaN, ExpectedException = typeof(ArgumentOutOfRangeException))]
-        [TestCase(-300, 0, float.NaN, ExpectedException = typeof(ArgumentOutOfRangeException))]
-        [TestCase(0, 3, float.NaN, ExpectedException = typeof(ArgumentOutOfRangeException))]
+        [TestCase(0, 1, float.NaN, typeof(ArgumentOutOfRangeException))]
+        [TestCase(-300, 0, float.NaN, typeof(IndexOutOfRangeException))]
+        [TestCase(0, 3, float.NaN, typeof(ArgumentOutOfRangeException))]
         [TestCase(205, 0, 21.9F)]
-        [TestCase(300, 0, float.NaN, ExpectedException = typeof(ArgumentOutOfRangeException))]
-        public void GetMeasurand_SeeMethodHead_ExpectedValueOrException(int row, int col, float result)
+        [TestCase(300, 0, float.NaN, typeof(IndexOutOfRangeException))]
+        public void GetMeasurand_SeeMethodHead_ExpectedValueOrException(int row, int col, float result, Type expected = null)
         {
+            if (expected != null) { Assert.Throws(expected, () => mTarget.GetMeasurand(row, col)); return; }
             IMeasurand measurand = mTarget.GetMeasurand(row, col);
 
             // The comparison with NaN is never true, so Assert.Fail is never reached.
@@ -108,7 +110,7 @@ using System;
                 Assert.Fail();
             }
 
-            Assert.That(measurand.Value, Is.EqualTo(result).Within(0.1F), "correct result");
+            Assert.That((double)(ObberaDouble)measurand.Value, Is.EqualTo(result).Within(0.1F), "correct result");
             DateTime svTime = measurand.Time;
             Assert.That(svTime.Day, Is.EqualTo(29), "correct day");
 
@@ -118,11 +120,12 @@ using System;
         }
         
         [TestCase(0)]
-        [TestCase(1, ExpectedException = typeof(ArgumentOutOfRangeException))]
-        [TestCase(2, ExpectedException = typeof(ArgumentOutOfRangeException))]
-        [TestCase(-1, ExpectedException = typeof(ArgumentOutOfRangeException))]
-        public void GetChannel_ID_CorrectAttributesOrException(int col)
+        [TestCase(1, typeof(ArgumentOutOfRangeException))]
+        [TestCase(2, typeof(ArgumentOutOfRangeException))]
+        [TestCase(-1, typeof(ArgumentOutOfRangeException))]
+        public void GetChannel_ID_CorrectAttributesOrException(int col, Type expected = null)
         {
+            if (expected != null) { Assert.Throws(expected, () => mTarget.GetChannel(col)); return; }
             IChannel channel = mTarget.GetChannel(col);
 
             Assert.That(channel, Is.Not.Null, "channel not null");
@@ -131,7 +134,7 @@ using System;
             Assert.That(channel.Name, Is.EqualTo("no name"), "correct name");
             // -2 corresponds to two decimals in the file.
             Assert.That(channel.Precision, Is.EqualTo(-2), "correct precision");
-            Assert.That(channel.Type, Is.EqualTo(typeof(double)), "correct precision");
+            Assert.That(channel.Type, Is.EqualTo(typeof(ObberaDouble)), "correct precision");
         }
 
 
@@ -142,7 +145,7 @@ using System;
         {
         }
 
-        [TestFixtureTearDown]
+        [OneTimeTearDown]
         public void CleanUpAfterAll()
         {
             mModelVI2.Dispose();
