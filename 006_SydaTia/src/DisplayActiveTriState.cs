@@ -11,6 +11,7 @@ namespace SydaTia
 		/// </summary>
 		On = 0,
 		On5Sec = 1,
+		Auto = On5Sec,
 		Off = 2
 	}
 }

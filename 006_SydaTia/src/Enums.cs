@@ -5,7 +5,9 @@ namespace SydaTia
 	public enum LoggerConnectionPort
 	{
 		USB,
-		RS232
+		RS232,
+		POST_USB = USB,
+		POST_RS232 = RS232
 	}
 	public enum LoggerHardwareInterfaceType
 	{
@@ -36,12 +38,39 @@ namespace SydaTia
 		THERMOMETER,
 		RESET,
 		LOW_BATTERY,
-		END_ERROR
+		END_ERROR,
+		MAX,
+		NOTCONFIGURED,
+		WAITSTOP,
+		Start,
+		Preset,
+		StartToAccu,
+		ScreenScale,
+		Analysis,
+		Sleeping,
+		Unknown,
+		Wait = WAIT,
+		Waiting = WAIT,
+		WaitForStart = WAIT,
+		IsWaitingStart = WAIT,
+		Record = RECORD,
+		Recording = RECORD,
+		Measuring = RECORD,
+		IsButtonMode = RECORD,
+		AbortRecordingMode = RECORD,
+		OverwritingRecordingMode = RECORD,
+		End = END,
+		Finished = END,
+		STOP = END,
+		IsStopped = END,
+		FullMemory = MAX
 	}
 
 	public enum LoggerUSBEventArgumentType
 	{
 		UseAsSerialNo = 0,
+		ObberaInstrumentPluggedIn = UseAsSerialNo,
+		ObberaInstrumentRemoved = UseAsComPortNo,
 		UseAsComPortNo = 1
 	}
 
@@ -51,9 +80,16 @@ namespace SydaTia
 		/// Values are Unit ordinals; for example, 129 is Unit.G_per_m3 and 160 is Unit.wetBulbC.
 		/// </summary>
 		PerCentRH = 3,
+		PercentRH = PerCentRH,
+		RelativeHumidity = PerCentRH,
 		DewPointC = 7,
+		DewPoint = DewPointC,
 		DewPointF = 8,
 		mg_per_m3 = 129,
+		Gpm3 = mg_per_m3,
+		AbsoluteHumidity = mg_per_m3,
+		Tw = WetBulb,
+		Wet_Bulb = WetBulb,
 		WetBulb = 160
 	}
 
@@ -64,7 +100,14 @@ namespace SydaTia
 		/// </summary>
 		mbar = 23,
 		hPa = 24,
+		Hectopascal = hPa,
 		psi = 25,
+		// The configuration page names units 25 and 79 mmHg and inchHg.
+		mmHg = psi,
+		inchHg = inw,
+		unitNone = 0,
+		Bar = 133,
+		Pascal = 137,
 		inw = 79
 	}
 

@@ -23,6 +23,13 @@ namespace SydaTia
 		HollowCircle = 13,
 		FilledCircle = 14,
 		CircleX = 15,
+		Hexagon = 17,
+		Dot = FilledCircle,
+		Square = FilledSquare,
+		Cross = Plus,
+		Diamond = FilledDiamond,
+		Star = Asterik,
+		Triangle = FilledTriangle,
 		CirclePlus = 16
 
 
