@@ -1,0 +1,84 @@
+// Stands in for the Infragistics data presenter's records: the rows of the grid.
+using System.Collections;
+
+namespace Infragistics.Windows.DataPresenter
+{
+	/// <summary>A row of the grid; Index is its position in the data source.</summary>
+	public class Record
+	{
+		internal Record(IList source, int index)
+		{
+			Source = source;
+			Index = index;
+		}
+
+		internal IList Source { get; private set; }
+
+		public int Index { get; private set; }
+
+		public override bool Equals(object obj)
+		{
+			Record other = obj as Record;
+			return other != null && other.Source == Source && other.Index == Index;
+		}
+
+		public override int GetHashCode()
+		{
+			return Index;
+		}
+	}
+
+	/// <summary>A row that shows one data item, with one cell per field of the grid's field layout.</summary>
+	public class DataRecord : Record
+	{
+		internal DataRecord(XamDataGrid grid, IList source, int index) : base(source, index)
+		{
+			DataItem = source[index];
+			Cells = new CellCollection(grid, DataItem);
+		}
+
+		public object DataItem { get; private set; }
+
+		public CellCollection Cells { get; private set; }
+	}
+
+	public class CellCollection
+	{
+		private readonly XamDataGrid _grid;
+		private readonly object _dataItem;
+
+		internal CellCollection(XamDataGrid grid, object dataItem)
+		{
+			_grid = grid;
+			_dataItem = dataItem;
+		}
+
+		public Cell this[int index]
+		{
+			get { return new Cell(_grid.FieldLayouts[0].Fields[index], _dataItem); }
+		}
+	}
+
+	/// <summary>The value of one field for one data item, as stored and as the field's converter shows it.</summary>
+	public class Cell
+	{
+		private readonly Field _field;
+		private readonly object _dataItem;
+
+		internal Cell(Field field, object dataItem)
+		{
+			_field = field;
+			_dataItem = dataItem;
+		}
+
+		public object Value
+		{
+			get { return _field.GetValue(_dataItem); }
+		}
+
+		public object ConvertedValue
+		{
+			get { return _field.GetConvertedValue(_dataItem); }
+		}
+	}
+}

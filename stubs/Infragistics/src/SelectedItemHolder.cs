@@ -1,0 +1,37 @@
+// Stands in for the Infragistics data presenter's selection.
+using System.Collections;
+
+namespace Infragistics.Windows.DataPresenter
+{
+	/// <summary>The selected rows of a grid.</summary>
+	public class SelectedItemHolder
+	{
+		internal SelectedItemHolder(IList selectedRows)
+		{
+			Records = new SelectedRecordCollection(selectedRows);
+		}
+
+		public SelectedRecordCollection Records { get; private set; }
+	}
+
+	/// <summary>Live view of the selected records, in the order they were selected.</summary>
+	public class SelectedRecordCollection
+	{
+		private readonly IList _rows;
+
+		internal SelectedRecordCollection(IList rows)
+		{
+			_rows = rows;
+		}
+
+		public int Count
+		{
+			get { return _rows.Count; }
+		}
+
+		public Record this[int index]
+		{
+			get { return (Record)_rows[index]; }
+		}
+	}
+}
