@@ -99,9 +99,8 @@ namespace Obbera.Model
         {
             get
             {
-                // The whole command line, including the program path, is split on single spaces.
-                String argString = Environment.CommandLine;
-                string[] args = argString.Split(' ');
+                // The program path comes first, so a path with spaces does not shift the option.
+                string[] args = Environment.GetCommandLineArgs();
                 if (args.Length > 1)
                 {
                     // True only when the second token is exactly "tryonly", case-sensitive.
