@@ -261,6 +261,16 @@ namespace Obbera.ComSoft
 
 
 
+        private void InitDeviceModel()
+        {
+            mDeviceModel = AllModels.Values.OfType<ModelDevice>().FirstOrDefault();
+            if (mDeviceModel != null)
+            {
+                mDeviceModel.DeviceConnected += OnDeviceConnectionEstablished;
+                mDeviceModel.DeviceDisconnected += OnDeviceConnectionDisconnected;
+            }
+        }
+
         private void InitPageManager()
         {
             ModelManager mgr = new ModelManager();

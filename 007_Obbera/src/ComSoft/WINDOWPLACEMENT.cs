@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Obbera.ComSoft
+{
+	// WINDOWPLACEMENT structure of GetWindowPlacement / SetWindowPlacement
+	[Serializable]
+	[StructLayout(LayoutKind.Sequential)]
+	public struct WINDOWPLACEMENT
+	{
+		public int length;
+		public int flags;
+		public int showCmd;
+		public POINT minPosition;
+		public POINT maxPosition;
+		public RECT normalPosition;
+	}
+}
