@@ -33,11 +33,11 @@ namespace Obbera.Page
 		}
 		private IList<ModelIEBase> mIEModels;
 
-		public override SydaTia.Const.CategoryName CategoryName
+		public override CategoryName CategoryName
 		{
 			get
 			{
-				return Const.CategoryName.ANALYSE;
+				return CategoryName.ANALYSE;
 			}
 		}
 

@@ -65,11 +65,11 @@ namespace Obbera.Page
 			
 		}
 
-        public override SydaTia.Const.CategoryName CategoryName
+        public override CategoryName CategoryName
 		{
 			get
 			{
-                return Const.CategoryName.ANALYSE;
+                return CategoryName.ANALYSE;
 			}
 		}
 

@@ -1,3 +1,4 @@
+using Base = SydaTia;
 using SydaTia;
 using System;
 using System.Windows;

@@ -12,7 +12,7 @@ namespace Obbera.Page.Test
     /// This testclass is for all models that needn't to communicate
     /// with the device
     /// </summary>
-    [TestFixture]
+    [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
     public class TestPageBase
     {
         protected WeltaVia target;
@@ -83,7 +83,7 @@ namespace Obbera.Page.Test
         /// A name containing "NoTranslationAvailable" makes the test resource manager throw, and
         /// localization must let that exception through.
         /// </summary>
-        [Test, ExpectedException(typeof(TranslationNotFoundException))]
+        [Test]
         public void LocalizeControls_LabelNotThere_NoChange()
         {
             Label label = new Label();
@@ -94,7 +94,7 @@ namespace Obbera.Page.Test
             grid.Children.Add(label);
             target.Content = grid;
 
-            target.LocalizeControls();
+            Assert.Throws<TranslationNotFoundException>(() => target.LocalizeControls());
 
             Console.WriteLine("Content: " + label.Content);
         }
@@ -136,7 +136,7 @@ namespace Obbera.Page.Test
         /// Content starting with "$" is translated from the shared base resources, not from the
         /// page's manager, so it gives the German text.
         /// </summary>
-        [Test]
+        [Test, SetUICulture("de-DE")]
         public void LocalizeControls_DollarContent_GlobalTranslation()
         {
             Button button= new Button();
@@ -236,7 +236,7 @@ namespace Obbera.Page.Test
     public class TestPageNeedsDevice
     {
 
-        [TestFixtureSetUp]
+        [OneTimeSetUp]
         public void InitBeforeAll()
         {
         }
@@ -256,7 +256,7 @@ namespace Obbera.Page.Test
         {
         }
 
-        [TestFixtureTearDown]
+        [OneTimeTearDown]
         public void CleanUpAfterAll()
         {
         }

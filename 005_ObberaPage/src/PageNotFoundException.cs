@@ -1,0 +1,12 @@
+using System;
+
+namespace Obbera.Page
+{
+	public class PageNotFoundException : Exception
+	{
+		public PageNotFoundException(string pageName)
+			: base("Page not found: " + pageName)
+		{
+		}
+	}
+}
