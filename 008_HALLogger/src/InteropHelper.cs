@@ -33,7 +33,8 @@ namespace HAL_Logger
     {
       if(cleanMe != null)
       {
-        Marshal.ReleaseComObject(cleanMe);
+        if(Marshal.IsComObject(cleanMe))
+          Marshal.ReleaseComObject(cleanMe);
         // Clears the caller's variable so the released object is not used again.
         cleanMe = default(T);
       }

@@ -1067,7 +1067,8 @@ namespace HAL_Logger
             else
             {
                 this.Prog.Save();
-                Marshal.ReleaseComObject(this.Toolbox.Protocols);
+                if (Marshal.IsComObject(this.Toolbox.Protocols))
+                    Marshal.ReleaseComObject(this.Toolbox.Protocols);
             }
         }
 
@@ -1495,6 +1496,30 @@ namespace HAL_Logger
         #endregion
 
         #region communication interface
+
+        protected override bool Open(int port)
+        {
+            this.Instrument = new T17caDevice().Open(port);
+            if (this.Instrument == null)
+                return false;
+            this.Conf = (IT17cacfg)this.Instrument.Configuration;
+            this.Prog = (It17caprg)this.Instrument.Program;
+            this.SocketColl = (IT17caSocketCollection)this.Instrument.Sockets;
+            this._socketEnumerator = this.SocketColl.GetEnumerator();
+            this._formulaCollection = (IT17caFormulaCollection)this.Prog.Formulas;
+            this.Toolbox = (Toolbox)this.Instrument.Toolbox;
+            return true;
+        }
+
+        protected override string SerialNumber
+        {
+            get { return this.Instrument.SerialNumber; }
+        }
+
+        protected override void ReadOut()
+        {
+            this.Instrument.ReadOut();
+        }
 
         /// <summary>
         /// Every cached COM reference is released before the base disconnect, and a collection is

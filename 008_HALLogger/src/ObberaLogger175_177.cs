@@ -232,7 +232,7 @@ namespace HAL_Logger
             retLoggerSettings.BatRemainingInPercent = this.BatRemainingInPercent;
             //Battery Support TSGUI 3940
             if (retLoggerSettings.BatRemainingInPercent > 100)
-                retLoggerSettings.BatRemaining = 100;
+                retLoggerSettings.BatRemaining = retLoggerSettings.BatRemainingInPercent = 100;
             
              
             retLoggerSettings.DeviceName = this.DeviceName;
@@ -753,6 +753,93 @@ namespace HAL_Logger
                 }
                 return countActiveChannels;
             }
+        }
+
+        protected override bool Open(int port)
+        {
+            Instrument = new T177aDevice().Open(port);
+            if (Instrument == null)
+                return false;
+            Conf = (IT177aConf)Instrument.Configuration;
+            Prog = (IT177aProg)Instrument.Program;
+            SocketColl = (IT177aSocketCollection)Instrument.Sockets;
+            enumerator = SocketColl.GetEnumerator();
+            Socket = (IT177aSocket)SocketColl[1];
+            Toolbox = (Toolbox)Instrument.Toolbox;
+            return true;
+        }
+
+        protected override string SerialNumber
+        {
+            get { return Instrument.SerialNumber; }
+        }
+
+        protected override void ReadOut()
+        {
+            Instrument.ReadOut();
+        }
+
+        /// <summary>
+        /// Writes the settings into the program, the configuration and the sockets (numbered from
+        /// 1), then saves the program to the logger. On 175-S types the limits are stored scaled
+        /// as their ScaledNumDecimals ask, with the scaling of the settings.
+        /// </summary>
+        public override void StoreConfigurationDataToLogger(LoggerSettingsBase settings)
+        {
+            IsSameDevice("StoreConfigurationDataToLogger");
+            LoggerAlarmLED = settings.AlarmLEDActive;
+            LoggerStatusLED = settings.OperationLEDActive;
+            LoggerDisplay = settings.DisplayActive;
+            DeviceName = settings.DeviceName;
+            DeviceComments = settings.DeviceComments;
+            DeliveryAdress = settings.DeliveryAdress;
+            DeviceTime = DateTime.Now;
+            TempUnit = settings.TempUnit;
+            Interval = settings.MeasuringInterval;
+            IntervalDoorContact = settings.MeasInterval;
+            SetStartCondition(settings.StartCondition, settings.StartMeasureDate);
+            StopCondition = settings.StopCondition;
+            for (short i = 1; i <= settings.Channels.Count && i <= CountChannels; i++)
+            {
+                FindChannel(i);
+                ChannelSettings channel = settings.Channels[i - 1];
+                Socket.Name = channel.Name;
+                Socket.CurrentProbe = channel.ActiveProbeType;
+                if (DeviceType.Contains("Obbera 175-S"))
+                {
+                    double factor = Math.Pow(10, channel.ProbeType.IndexOf(channel.ActiveProbeType) < 1 ? settings.ScaledNumDecimals : settings.ScaledNumDecimals - 2.0);
+                    Socket.LowerLimit = (float)(channel.LowerThreshold * factor);
+                    Socket.UpperLimit = (float)(channel.UpperThreshold * factor);
+                    Socket.ScaledNumDecimals = settings.ScaledNumDecimals;
+                    Socket.ScaledUnitId = settings.SelectedUnitIndex;
+                    Socket.ScalingOffset = settings.ScalingLowValue;
+                    Socket.ScalingGradient = (settings.ScalingHighValue - settings.ScalingLowValue) / RealDiff(Socket);
+                }
+                else
+                {
+                    Socket.LowerLimit = channel.LowerThreshold;
+                    Socket.UpperLimit = channel.UpperThreshold;
+                }
+            }
+            if (settings.StopCondition == StopConditionValue.AfterDateTime)
+                StopMeasureDate = settings.StopMeasureDate;
+            Prog.Save();
+        }
+
+        private List<string> GetProbeTypes(short channelIndex)
+        {
+            List<string> probes = new List<string>();
+            if (FindChannel(channelIndex))
+            {
+                for (short i = 0; i < Socket.NumAltProbes; i++)
+                    probes.Add(Socket.get_AltProbe(i));
+            }
+            return probes;
+        }
+
+        private string get_CurrentProbeType(short channelIndex)
+        {
+            return FindChannel(channelIndex) ? Socket.CurrentProbe : string.Empty;
         }
 
         /// <summary>

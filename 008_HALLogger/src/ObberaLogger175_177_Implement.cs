@@ -326,6 +326,59 @@ namespace HAL_Logger
         }
 
         private bool IsSmallCurrentRange { get; set; }
+
+        /// <summary>
+        /// The scaling of a 175-S is read from its first socket. The getters throw
+        /// NotSupportedException when the logger is not scaled.
+        /// </summary>
+        private IT177aSocket ScaledSocket
+        {
+            get
+            {
+                if (!IsScaled)
+                    throw new NotSupportedException();
+                return (IT177aSocket)SocketColl[1];
+            }
+        }
+
+        private double ScalingLowValue
+        {
+            get { return ScaledSocket.ScalingOffset; }
+        }
+
+        /// <summary>
+        /// Offset + gradient × raw span; for example offset 0, gradient 5 and a 20 mA probe give 100.
+        /// </summary>
+        private double ScalingHighValue
+        {
+            get
+            {
+                IT177aSocket socket = ScaledSocket;
+                return socket.ScalingGradient * RealDiff(socket) + socket.ScalingOffset;
+            }
+        }
+
+        private int ScaledNumDecimals
+        {
+            get { return ScaledSocket.ScaledNumDecimals; }
+        }
+
+        private int SelectedUnitIndex
+        {
+            get { return ScaledSocket.ScaledUnitId; }
+        }
+
+        /// <summary>
+        /// Raw input span of a socket: 20 for the 20 mA probe, 10 for 0..10 V, 1000 (mV) otherwise.
+        /// </summary>
+        private int RealDiff(IT177aSocket socket)
+        {
+            if (socket.TypeCode == (int)TypeCode.TC_I_20MA)
+                return 20;
+            if (socket.TypeCode == (int)TypeCode.TC_U_10V)
+                return 10;
+            return 1000;
+        }
         public bool BatIsChanged()
         {
             return Instrument.BatIsChanged == 0 ? false : true;

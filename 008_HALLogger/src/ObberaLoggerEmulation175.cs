@@ -12,6 +12,8 @@ using T177ALib;
 using T17BALib;
 using T17CALib;
 using T174ALib;
+using _TStartCond = T177ALib._TStartCond;
+using _TStopCond = T177ALib._TStopCond;
 using SydaTia;
 
 
@@ -1157,6 +1159,7 @@ namespace HAL_Logger
 			}
 			set
 			{
+                _prog.NrOfReadings = Convert.ToInt32((value - _prog.StartTime).TotalSeconds) / _prog.Interval + 1;
 			}
 		}
 		

@@ -4,6 +4,36 @@ using System;
 namespace HAL_LoggerWrapper
 {
 	/// <summary>
+	/// Values of ILogger580.Mode.
+	/// </summary>
+	public enum Logger580Mode
+	{
+		Wait,
+		Record,
+		End
+	}
+
+	/// <summary>
+	/// Values of ILogger580.StartCondition.
+	/// </summary>
+	public enum Logger580StartCondition
+	{
+		Button,
+		Immediately,
+		DateTime
+	}
+
+	/// <summary>
+	/// Values of ILogger580.StopCondition.
+	/// </summary>
+	public enum Logger580StopCondition
+	{
+		Manual,
+		MemoryFull,
+		NumberOfReadings
+	}
+
+	/// <summary>
 	/// Opens the 580 on a serial port. Returns null when no logger answers, which is always the
 	/// case here.
 	/// </summary>
@@ -39,7 +69,13 @@ namespace HAL_LoggerWrapper
 		string GetChannelName(short channel);
 		float GetLowerLimit(short channel);
 		float GetUpperLimit(short channel);
+		double GetMinRange(short channel);
+		double GetMaxRange(short channel);
 		int NumProtocols { get; }
+		/// <summary>Tcddka.Toolbox: the channels with their current values</summary>
+		object Toolbox { get; }
+		/// <summary>Reads every stored protocol into the protocols of Toolbox</summary>
+		void ReadOut();
 		void ClearMem();
 		void Close();
 	}

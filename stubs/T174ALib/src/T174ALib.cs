@@ -16,6 +16,26 @@ namespace T174ALib
 	}
 
 	/// <summary>
+	/// Values of IT174aInstrument.StartCondition.
+	/// </summary>
+	public enum _T174StartCond
+	{
+		Button,
+		Immediately,
+		DateTime
+	}
+
+	/// <summary>
+	/// Values of IT174aInstrument.StopCondition.
+	/// </summary>
+	public enum _T174StopCond
+	{
+		MemoryFull,
+		Button,
+		Manual
+	}
+
+	/// <summary>
 	/// Opens the logger on a serial port. Returns null when no logger answers, which is always the
 	/// case here.
 	/// </summary>
@@ -54,6 +74,12 @@ namespace T174ALib
 		void set_LowerLimit(short channel, float limit);
 		float get_UpperLimit(short channel);
 		void set_UpperLimit(short channel, float limit);
+		double get_MinRange(short channel);
+		double get_MaxRange(short channel);
+		/// <summary>Tcddka.Toolbox: the channels with their current values</summary>
+		object Toolbox { get; }
+		/// <summary>Reads the memory into the protocols of Toolbox</summary>
+		void ReadOut();
 		void Save();
 		void Start();
 		void Stop();

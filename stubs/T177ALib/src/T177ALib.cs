@@ -71,6 +71,10 @@ namespace T177ALib
 		object Program { get; }
 		/// <summary>IT177aSocketCollection</summary>
 		object Sockets { get; }
+		/// <summary>Tcddka.Toolbox: the channels with their current values</summary>
+		object Toolbox { get; }
+		/// <summary>Reads the memory into the protocols of Toolbox</summary>
+		void ReadOut();
 	}
 
 	public interface IT177aConf

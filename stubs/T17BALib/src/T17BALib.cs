@@ -4,6 +4,39 @@ using System;
 namespace T17BALib
 {
 	/// <summary>
+	/// Values of IT17baInstrument.Mode.
+	/// </summary>
+	public enum _T17baMode
+	{
+		Wait,
+		Start,
+		Preset,
+		Record,
+		End,
+		StartToAccu
+	}
+
+	/// <summary>
+	/// Values of IT17baInstrument.StartCondition.
+	/// </summary>
+	public enum _T17baStartCond
+	{
+		Button,
+		Immediately,
+		DateTime
+	}
+
+	/// <summary>
+	/// Values of IT17baInstrument.StopCondition.
+	/// </summary>
+	public enum _T17baStopCond
+	{
+		Manual,
+		MemoryFull,
+		NumberOfReadings
+	}
+
+	/// <summary>
 	/// Opens the 174-2010 by its USB serial number or the 174-2024 on its (virtual) serial port.
 	/// Returns null when no logger answers, which is always the case here.
 	/// </summary>
@@ -48,7 +81,13 @@ namespace T17BALib
 		void set_LowerLimit(short channel, float limit);
 		float get_UpperLimit(short channel);
 		void set_UpperLimit(short channel, float limit);
+		double get_MinRange(short channel);
+		double get_MaxRange(short channel);
 		string Password { get; }
+		/// <summary>Tcddka.Toolbox: the channels with their current values</summary>
+		object Toolbox { get; }
+		/// <summary>Reads the memory into the protocols of Toolbox</summary>
+		void ReadOut();
 		void Save();
 		void Start();
 		void Stop();

@@ -74,6 +74,10 @@ namespace T17CALib
 		object Program { get; }
 		/// <summary>IT17caSocketCollection</summary>
 		object Sockets { get; }
+		/// <summary>Tcddka.Toolbox: the channels with their current values</summary>
+		object Toolbox { get; }
+		/// <summary>Reads the memory of the active time stamp into the protocols of Toolbox</summary>
+		void ReadOut();
 	}
 
 	public interface IT17cacfg
