@@ -327,6 +327,9 @@ namespace Obbera.Page
                     }
                     else
                     {
+                        // An RS232 entry names its port only as text, e.g. "COM3".
+                        if (vm.PortTypeTemplateSelector == LoggerConnectionPort.POST_RS232)
+                            vm.SerialPort = GetComNumber(vm.SerialPortString);
                         ((IModelLoggerSerial)newModelLogger).ComPort = (short)vm.SerialPort;
 
                         var dr = newModelLogger as ModelLogger175_177;

@@ -12,7 +12,6 @@ using Infragistics.Windows.Editors;
 using log4net;
 using SydaTia;
 using ObberaControlLibrary;
-using Obbera.Page.Base;
 using System.Windows.Media;
 
 namespace Obbera.Page

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Obbera.Device;
 using Infragistics.Windows.Editors;
 using SydaTia;
 using ObberaControlLibrary;

@@ -18,9 +18,9 @@ namespace Obbera.Page
             Vm175SSettings = new ObservableCollection<VMConfiguration>();
             Channels = VmChannelSettings;
 
-            this.IntervalAllowedHours = new List<int>();
-            this.IntervalAllowedMinutes = new List<int>();
-            this.IntervalAllowedSeconds = new List<int>();
+            this.IntervalAllowedHours = new ObservableCollection<int>();
+            this.IntervalAllowedMinutes = new ObservableCollection<int>();
+            this.IntervalAllowedSeconds = new ObservableCollection<int>();
             this.SecondsVisible = Visibility.Visible;
 
             Templates = new ObservableCollection<String>();
@@ -413,7 +413,7 @@ namespace Obbera.Page
         #region meas interval 
 
         private int _selectedHour;
-        public List<int> IntervalAllowedHours { get; private set; }
+        public ObservableCollection<int> IntervalAllowedHours { get; private set; }
         public int SelectedHour
         {
             get { return _selectedHour; }
@@ -426,7 +426,7 @@ namespace Obbera.Page
         }
 
         private int _selectedMinutes;
-        public List<int> IntervalAllowedMinutes { get; private set; }
+        public ObservableCollection<int> IntervalAllowedMinutes { get; private set; }
         public int SelectedMinutes
         {
             get { return _selectedMinutes; }
@@ -439,7 +439,7 @@ namespace Obbera.Page
         }
 
         private int _selectedSeconds;
-        public List<int> IntervalAllowedSeconds { get; private set; }
+        public ObservableCollection<int> IntervalAllowedSeconds { get; private set; }
         public int SelectedSeconds
         {
             get { return _selectedSeconds; }
