@@ -1,24 +1,16 @@
 using System.Windows;
 using SydaTia;
-using Obbera.Control;
-using Obbera.Service;
-using Obbera.Service.Function;
-using Obbera.Page.Search;
 using Obbera.Model;
 using System.Collections;
 using TeldaNor;
 using System.Timers;
-using Obbera.LogService;
 using System.Windows.Controls;
 using System.IO.IsolatedStorage;
 using System;
 using System.Drawing;
 using C1.WPF.C1Chart;
 using C1.WPF.Extended.Chart;
-using Obbera.ResxService;
 using System.Windows.Threading;
-using Obbera.Page.Controls;
-using ObberaModellVI2;
 using System.Linq;
 namespace Obbera.Page
 {

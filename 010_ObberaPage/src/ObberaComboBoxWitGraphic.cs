@@ -18,7 +18,7 @@ namespace Obbera.Page
             }
         }
 
-        public static readonly DependencyProperty GraphicWidthProperty = DependencyProperty.Register("Width", typeof(double), typeof(ObberaComboBoxWitGraphic), null); 
+        public static readonly DependencyProperty GraphicWidthProperty = DependencyProperty.Register("GraphicWidth", typeof(double), typeof(ObberaComboBoxWitGraphic), null); 
 
 
         public ObberaComboBoxWitGraphic()

@@ -3,7 +3,6 @@ namespace Obbera.Page {
    using System.Windows.Controls;
    using ObberaControlLibrary;
    using System;
-   using ObberaModelView;
    using MessageBox = System.Windows.MessageBox;
    using System.Windows.Media.Imaging;
 

@@ -15,6 +15,7 @@ using Obbera.Model;
 using TeldaNor;
 using ObberaControlLibrary;
 using Obbera.Page.Graph;
+using REP_Logger;
 using Chart = SydaTia.Chart;
 using Path = System.IO.Path;
 
@@ -133,8 +134,8 @@ namespace Obbera.Page
                 }
                 vmChannel.Channels.Add("-");
                 vmChannel.Channels.Add(data[actualIndex].Legend);
-                vmChannel.MinValue = (double)data[actualIndex].MinValue;
-                vmChannel.MaxValue = (double)data[actualIndex].MaxValue;
+                vmChannel.MinValue = data[actualIndex].Min;
+                vmChannel.MaxValue = data[actualIndex].Max;
                 vmChannel.SelectedChannel = data[actualIndex].Legend;
                 vmChannel.Legend = data[actualIndex].Legend;
 
@@ -226,7 +227,7 @@ namespace Obbera.Page
             vmChannel.Channels.Clear();
             foreach (TGraphItem graphItem in data)
             {
-                vmChannel.Channels.Add(graphItem.Unit);   
+                vmChannel.Channels.Add(graphItem.Legend);   
             }
         }
 
@@ -353,7 +354,7 @@ namespace Obbera.Page
             view.SetPresenter(this);
             VMImportHistoryItem viewModel = new VMImportHistoryItem(view.ID);
             viewModel.DeviceID      = ContextInfo.GetInstance().DeviceID;
-            viewModel.ImportDat     = DateTime.Now.ToString();
+            viewModel.ImportDate    = DateTime.Now.ToString();
             viewModel.DeviceImage   = "pack://application:,,,/ObberaModelLogger;component/Resources/" + ContextInfo.GetInstance().DeviceType + ".png";
 
             _vmImport.HistoryItems.Add(viewModel.ID, viewModel);

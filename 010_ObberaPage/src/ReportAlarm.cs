@@ -7,9 +7,7 @@ using System.Windows.Media;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using Obbera.Page.Reports;
-using Obbera.Page.Common;
 using TeldaNor;
-using Obbera.Measuring;
 using System.Globalization;
 
 namespace Obbera.Page

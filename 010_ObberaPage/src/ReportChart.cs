@@ -7,7 +7,6 @@ using DevExpress.XtraPrinting;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Obbera.Page.Reports;
-using Obbera.Page.Language;
 
 namespace Obbera.Page {
     /// <summary>

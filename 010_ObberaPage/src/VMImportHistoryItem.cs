@@ -75,20 +75,16 @@ namespace Obbera.Page
 			}
 		}
 
-		/// <summary>
-		/// The public name is ImportDat and its event uses the same string, so bindings must use
-		/// ImportDat.
-		/// </summary>
 		private string _importDate;
 
-		public string ImportDat
+		public string ImportDate
 		{
 			get { return _importDate; }
 			set
 			{
 				_importDate = value;
 
-				OnPropertyChanged("ImportDat");
+				OnPropertyChanged("ImportDate");
 			}
 		}
 

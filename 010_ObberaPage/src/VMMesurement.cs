@@ -208,9 +208,8 @@ namespace Obbera.Page
 			get { return (int)_exportFormatSelectedIndex; }
 			set
 			{
-				// The value is not checked against the current list, so with the chart formats an
-				// index of 3 is stored as CSV.
-				_exportFormatSelectedIndex = (ExportFormat)value;
+				// The chart formats have no CSV, so their index 3 is XLSX.
+				_exportFormatSelectedIndex = (ExportFormats == _graphFormats && value == 3) ? ExportFormat.XLSX : (ExportFormat)value;
 			}
 		}
 	}

@@ -19,7 +19,6 @@ using DevExpress.XtraPrinting.Preview;
 using SydaTia;
 using Obbera.Model;
 using TeldaNor;
-using Infragistics.Documents.Excel;
 using log4net;
 using Infragistics.Windows.DataPresenter;
 
@@ -402,6 +401,53 @@ namespace Obbera.Page.Reports
 					_report.PrintingSystem.Document.ScaleFactor = _obberaTabMeasurement.ReportChartScaleFactor;
 				}
 				_report.AfterPrint -= ReportChart_AfterPrint;
+			}
+		}
+
+		public void PrintTableReport(IMeasurement pMeasurement, bool withChart, C1Chart pC1Chart)
+		{
+			printTableReport(withChart ? ReportType.TableAndChart : ReportType.Table, () =>
+			{
+				var _reportData = CreateTableReportData(pMeasurement);
+				if (withChart)
+				{
+					CreateChartReportData(_reportData, pMeasurement, pC1Chart);
+				}
+				return _reportData;
+			});
+		}
+
+		public void PrintAlarmReport(IMeasurement pMeasurement, DataTable pAlarmTable, DVAlarmRecordCollection pDVAlarmRecordCollection)
+		{
+			printTableReport(ReportType.Alarm, () => CreateAlarmTableReportData(pMeasurement, pAlarmTable, pDVAlarmRecordCollection));
+		}
+
+		/// <summary>
+		/// Shows the preview of a table report with the page settings last chosen for tables.
+		/// </summary>
+		private void printTableReport(ReportType reportType, Func<ReportData> createReportData)
+		{
+			try
+			{
+				using (IObberaReport report = CreateReportObject(reportType))
+				{
+					DevExpress.XtraReports.UI.XtraReport _report = ((DevExpress.XtraReports.UI.XtraReport)report);
+					report.CreateDataBindings(createReportData());
+
+					PrintTool _printTool = new PrintTool(_report.PrintingSystem);
+					setPageSettings(_report, _obberaTabMeasurement.PageSettingsTable);
+					_report.CreateDocument(true);
+					_printTool.PreviewForm.PrintControl.Zoom = 0.7f;
+					_printTool.PreviewForm.PrintBarManager.AllowCustomization = false;
+					hidePrintCommands(_printTool.PrintingSystem);
+
+					_printTool.ShowPreviewDialog();
+					_obberaTabMeasurement.PageSettingsTable = _printTool.PrintingSystem.PageSettings;
+				}
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 

@@ -8,7 +8,7 @@ namespace Obbera.Page.Test
 	/// Both tests pass when construction and localizing finish without throwing; they assert
 	/// nothing else.
 	/// </summary>
-	[TestFixture]
+	[TestFixture, Apartment(System.Threading.ApartmentState.STA)]
 	public class TestPageAnalyse
 	{
 		private ObsaRa target;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows;
 using System.Windows.Media;
-using Infragistics;
 using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.DataPresenter.Events;
 using Infragistics.Windows.Helpers;
