@@ -2,7 +2,6 @@ using HAL_Logger;
 using System;
 using System.Collections.Generic;
 using SydaTia;
-using SydaTia.HALObberaConfig;
 
 namespace Obbera.Model
 {

@@ -12,7 +12,7 @@ namespace Obbera.Model
     {
         private ModelLogger175_177 target;
 
-        [TestFixtureSetUp]
+        [OneTimeSetUp]
         public void SetupFixture()
         {
             // One model instance, built with the concrete HAL logger, is shared by every test in
