@@ -1,4 +1,5 @@
 using System;
+using Base = SydaTia;
 using System.Linq;
 using System.Windows;
 
