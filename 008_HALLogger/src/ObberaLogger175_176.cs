@@ -841,14 +841,14 @@ namespace HAL_Logger
                     settings.HumUnitSupported = true;
                     settings.PresUnitSupported = false;
                     settings.FormulaSupported = true;
-                    settings.CombineChannels = false;
+                    settings.CombineChannels = true;
                     settings.WetBulbSupported = true;
                     break;
                 case "obbera 176 P1":
                     settings.HumUnitSupported = true;
                     settings.PresUnitSupported = true;
                     settings.FormulaSupported = true;
-                    settings.CombineChannels = false;
+                    settings.CombineChannels = true;
                     settings.WetBulbSupported = true;
                     break;
                 default:

@@ -100,6 +100,8 @@ namespace Obbera.Model
         /// </summary>
         private IMeasurement mMeasurement;
 
+        private readonly object importLock = new object();
+
        /// <summary>
         /// Date and Time of last Data Import, 
         /// </summary>
@@ -432,14 +434,18 @@ namespace Obbera.Model
         public ProtocolMeasurement ImportDataFromLogger()
         {
             // Subscribes before the import so a completion raised during the call is forwarded.
-            // The handler detaches itself after one event.
-            this.CurrentLogger.ImportDataCompletedEvent += new EventHandler<EventArgs>(CurrentLogger_ImportDataCompletedEvent);
-            ProtocolMeasurement ret = this.CurrentLogger.ImportDataFromLogger();
-            // Set only when the import returns. An exception leaves the previous measurement and
-            // time in place.
-            LastDataImport = DateTime.Now;
-            this.Measurement = ret;
-            return ret;
+            // The handler detaches itself after one event, and waits for this lock so that it
+            // sees the new measurement.
+            lock (importLock)
+            {
+                this.CurrentLogger.ImportDataCompletedEvent += new EventHandler<EventArgs>(CurrentLogger_ImportDataCompletedEvent);
+                ProtocolMeasurement ret = this.CurrentLogger.ImportDataFromLogger();
+                // Set only when the import returns. An exception leaves the previous measurement and
+                // time in place.
+                LastDataImport = DateTime.Now;
+                this.Measurement = ret;
+                return ret;
+            }
         }
 
         /// <summary>
@@ -461,11 +467,14 @@ namespace Obbera.Model
         {
             // Same order as the overload without progress. The subscription comes before the call,
             // and the results are stored only on return.
-            this.CurrentLogger.ImportDataCompletedEvent += new EventHandler<EventArgs>(CurrentLogger_ImportDataCompletedEvent);
-            ProtocolMeasurement ret = this.CurrentLogger.ImportDataFromLogger(action);
-            LastDataImport = DateTime.Now;
-            this.Measurement = ret;
-            return ret;
+            lock (importLock)
+            {
+                this.CurrentLogger.ImportDataCompletedEvent += new EventHandler<EventArgs>(CurrentLogger_ImportDataCompletedEvent);
+                ProtocolMeasurement ret = this.CurrentLogger.ImportDataFromLogger(action);
+                LastDataImport = DateTime.Now;
+                this.Measurement = ret;
+                return ret;
+            }
         }
 
         /// <summary>
@@ -490,6 +499,7 @@ namespace Obbera.Model
         /// </summary>
         void CurrentLogger_ImportDataCompletedEvent(object sender, EventArgs e)
         {
+            lock (importLock) { }
             if (ImportDataCompletedEvent != null)
                 ImportDataCompletedEvent(this, new EventArgs());
             this.CurrentLogger.ImportDataCompletedEvent -= new EventHandler<EventArgs>(CurrentLogger_ImportDataCompletedEvent);
