@@ -28,8 +28,8 @@ namespace Obbera.Page
         /// </summary>
         public void SetModel(IViewModel model)
         {
-            DataContext = model;
             _tabItem.SetModel(((VMDeviceSettings)model).Configuration);
+            DataContext = model;
         }
 
         public void SetPresenter(IPresenter presenter)
