@@ -112,8 +112,8 @@ namespace Obbera.Page.Graph
 
         private void CheckBoxActivated_Unchecked(object sender, RoutedEventArgs e)
         {
-            // Checked also fires while the XAML's IsChecked="True" is applied during
-            // InitializeComponent, before the panel is loaded; this guard skips that first call.
+            // Checked also fires when the bound IsChecked is first applied, before the panel is
+            // loaded; this guard skips that first call.
             // The handler serves both Checked and Unchecked.
             if (IsLoaded)
             {
