@@ -766,6 +766,8 @@ namespace HAL_Logger
             enumerator = SocketColl.GetEnumerator();
             Socket = (IT177aSocket)SocketColl[1];
             Toolbox = (Toolbox)Instrument.Toolbox;
+            if (Instrument.Mode == _T177Mode.T177_END_FEHLER)
+                CallDataRecoveryEvent();
             return true;
         }
 
