@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
@@ -11,12 +12,14 @@ namespace Obbera.Page
 	/// </summary>
 	public class Category
 	{
+		private CategoryButton mButton;
 		private StackPanel mSidePanel;
 		private List<WeltaVia> mPages = new List<WeltaVia>();
 		private List<Button> mSideButtons = new List<Button>();
 
 		public Category(CategoryButton button, StackPanel sideButtonPanel)
 		{
+			mButton = button;
 			mSidePanel = sideButtonPanel;
 		}
 
@@ -36,9 +39,13 @@ namespace Obbera.Page
 			page.Category = this;
 		}
 
+		/// <summary>
+		/// The page named after the category (e.g. "Analyze"), else the page added first.
+		/// </summary>
 		public WeltaVia GetFirstPage()
 		{
-			return mPages[0];
+			CategoryName name;
+			return mPages.Find(p => Enum.TryParse(p.PageName, out name) && name == mButton.CategoryName) ?? mPages[0];
 		}
 
 		/// <summary>
