@@ -5,24 +5,16 @@ namespace C1.WPF.C1Chart
 {
 	/// <summary>
 	/// Scale of the chart in one direction: from Min to Max (NaN: the data's own limit). The
-	/// limits are labelled with AnnoFormat, as dates when IsTime. AnnoTemplate is kept as set.
+	/// limits are labelled as dates when IsTime. AnnoTemplate is kept as set.
 	/// </summary>
 	public class Axis : INotifyPropertyChanged
 	{
-		private string _name;
 		private bool _isTime;
 		private double _min = double.NaN;
 		private double _max = double.NaN;
-		private string _annoFormat;
 		private object _annoTemplate;
 
 		public event PropertyChangedEventHandler PropertyChanged;
-
-		public string Name
-		{
-			get { return _name; }
-			set { _name = value; OnPropertyChanged("Name"); }
-		}
 
 		public bool IsTime
 		{
@@ -40,12 +32,6 @@ namespace C1.WPF.C1Chart
 		{
 			get { return _max; }
 			set { _max = value; OnPropertyChanged("Max"); }
-		}
-
-		public string AnnoFormat
-		{
-			get { return _annoFormat; }
-			set { _annoFormat = value; OnPropertyChanged("AnnoFormat"); }
 		}
 
 		public object AnnoTemplate

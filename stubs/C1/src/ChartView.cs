@@ -8,8 +8,8 @@ using System.Windows;
 namespace C1.WPF.C1Chart
 {
 	/// <summary>
-	/// The axes of a chart: AxisX, AxisY and any further y axes, all listed in Axes; Margin is kept
-	/// free around the plot area.
+	/// The axes of a chart: AxisX and AxisY, both listed in Axes; Margin is kept free around the
+	/// plot area.
 	/// </summary>
 	public class ChartView
 	{
@@ -19,8 +19,8 @@ namespace C1.WPF.C1Chart
 		{
 			Axes = new ObservableCollection<Axis>();
 			Axes.CollectionChanged += Axes_CollectionChanged;
-			AxisX = new Axis { Name = "AxisX" };
-			AxisY = new Axis { Name = "AxisY" };
+			AxisX = new Axis();
+			AxisY = new Axis();
 			Axes.Add(AxisX);
 			Axes.Add(AxisY);
 		}

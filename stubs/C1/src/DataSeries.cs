@@ -5,8 +5,7 @@ using System.Windows.Media;
 namespace C1.WPF.C1Chart
 {
 	/// <summary>
-	/// One line of the chart: its Values, the legend Label, the line's brush, thickness and dashes,
-	/// and the Name of the y axis it is drawn against (none: the chart's AxisY).
+	/// One line of the chart: its Values, the legend Label, the line's brush, thickness and dashes.
 	/// </summary>
 	public class DataSeries : INotifyPropertyChanged
 	{
@@ -15,7 +14,6 @@ namespace C1.WPF.C1Chart
 		private Brush _connectionStroke;
 		private double _connectionStrokeThickness = 1;
 		private DoubleCollection _connectionStrokeDashes;
-		private string _axisY;
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
@@ -47,12 +45,6 @@ namespace C1.WPF.C1Chart
 		{
 			get { return _connectionStrokeDashes; }
 			set { _connectionStrokeDashes = value; OnPropertyChanged("ConnectionStrokeDashes"); }
-		}
-
-		public string AxisY
-		{
-			get { return _axisY; }
-			set { _axisY = value; OnPropertyChanged("AxisY"); }
 		}
 
 		protected void OnPropertyChanged(string name)

@@ -11,7 +11,7 @@ namespace C1.WPF.Extended.Chart
 {
 	/// <summary>
 	/// Draws the frame of the plot area, each series as a polyline (broken at NaN values) and the
-	/// lower and upper limit of the x axis and of the main y axis.
+	/// lower and upper limit of the x axis and of the y axis.
 	/// </summary>
 	internal static class PlotRenderer
 	{
@@ -26,20 +26,11 @@ namespace C1.WPF.Extended.Chart
 			dc.DrawRectangle(null, FramePen, area);
 			double xMin, xMax;
 			Range(view.AxisX, data.Children.Select(s => XOf(s)), out xMin, out xMax);
-			double yMin = 0, yMax = 1;
-			foreach (Axis axis in view.Axes.Where(a => a != view.AxisX))
+			double yMin, yMax;
+			Range(view.AxisY, data.Children.Select(s => (IEnumerable<double>)s.Values), out yMin, out yMax);
+			foreach (DataSeries series in data.Children.Where(s => s.Values != null))
 			{
-				double min, max;
-				Range(axis, data.Children.Where(s => YAxisOf(view, s) == axis).Select(s => (IEnumerable<double>)s.Values), out min, out max);
-				if (axis == view.AxisY)
-				{
-					yMin = min;
-					yMax = max;
-				}
-				foreach (DataSeries series in data.Children.Where(s => YAxisOf(view, s) == axis && s.Values != null))
-				{
-					DrawSeries(dc, series, area, radius, xMin, xMax, min, max);
-				}
+				DrawSeries(dc, series, area, radius, xMin, xMax, yMin, yMax);
 			}
 			Label(dc, view.AxisX, xMin, new Point(area.Left, area.Bottom - 14), false, font, pixelsPerDip);
 			Label(dc, view.AxisX, xMax, new Point(area.Right, area.Bottom - 14), true, font, pixelsPerDip);
@@ -55,11 +46,6 @@ namespace C1.WPF.Extended.Chart
 				return xy.XValues;
 			}
 			return series.Values == null ? Enumerable.Empty<double>() : Enumerable.Range(0, series.Values.Count).Select(i => (double)i);
-		}
-
-		private static Axis YAxisOf(ChartView view, DataSeries series)
-		{
-			return view.Axes.FirstOrDefault(a => a != view.AxisX && a.Name == series.AxisY && series.AxisY != null) ?? view.AxisY;
 		}
 
 		/// <summary>The axis' Min and Max, or where NaN the smallest and largest number in the value lists.</summary>
@@ -137,8 +123,8 @@ namespace C1.WPF.Extended.Chart
 		private static void Label(DrawingContext dc, Axis axis, double value, Point at, bool alignRight, FontFamily font, double pixelsPerDip)
 		{
 			string text = axis.IsTime
-				? DateTime.FromOADate(value).ToString(axis.AnnoFormat ?? "g", CultureInfo.CurrentCulture)
-				: value.ToString(axis.AnnoFormat ?? "G4", CultureInfo.CurrentCulture);
+				? DateTime.FromOADate(value).ToString("g", CultureInfo.CurrentCulture)
+				: value.ToString("G4", CultureInfo.CurrentCulture);
 			FormattedText formatted = new FormattedText(text, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface(font.Source), 10, Brushes.Black, pixelsPerDip);
 			dc.DrawText(formatted, new Point(alignRight ? at.X - formatted.Width : at.X + 2, at.Y));
 		}

@@ -19,8 +19,7 @@ namespace DevExpress.XtraPrinting
 
 	public enum CommandVisibility
 	{
-		None,
-		All
+		None
 	}
 
 	public class ImageExportOptions

@@ -173,12 +173,6 @@ namespace DevExpress.XtraReports.UI
 			PrintingSystem.Document.WriteHtml(path);
 		}
 
-		public void ExportToCsv(string path)
-		{
-			CreateDocument(false);
-			PrintingSystem.Document.WriteText(path, CultureInfo.CurrentCulture.TextInfo.ListSeparator);
-		}
-
 		internal void OnAfterPrint()
 		{
 			if (AfterPrint != null)

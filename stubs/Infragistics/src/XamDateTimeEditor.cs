@@ -53,12 +53,6 @@ namespace Infragistics.Windows.Editors
 			set { SetValue(FormatProviderProperty, value); }
 		}
 
-		public bool AllowDropDown
-		{
-			get { return (bool)GetValue(AllowDropDownProperty); }
-			set { SetValue(AllowDropDownProperty, value); }
-		}
-
 		private IFormatProvider Provider
 		{
 			get { return FormatProvider ?? CultureInfo.CurrentCulture; }

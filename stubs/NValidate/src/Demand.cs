@@ -33,7 +33,7 @@ namespace NValidate.Framework
 		public Demand<T> IsNotNullOrEmpty()
 		{
 			IsNotNull();
-			if ( mValue is string s && s.Length == 0 || mValue is System.Collections.ICollection c && c.Count == 0 )
+			if ( mValue is string s && s.Length == 0 )
 				throw new ArgumentException( mName + " must not be empty", mName );
 			return this;
 		}

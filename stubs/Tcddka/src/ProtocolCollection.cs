@@ -23,17 +23,10 @@ namespace Tcddka
 		public object _NewEnum { get { return items.ToArray().GetEnumerator(); } }
 	}
 
-	/// <summary>Description texts in order of adding; _NewEnum yields them as string.</summary>
+	/// <summary>Description texts; _NewEnum yields them as string.</summary>
 	public class DescCollection
 	{
 		private readonly List<string> items = new List<string>();
-
-		public int Count { get { return items.Count; } }
-
-		public void Add(string description)
-		{
-			items.Add(description);
-		}
 
 		public object _NewEnum { get { return items.ToArray().GetEnumerator(); } }
 	}
