@@ -56,6 +56,8 @@ namespace Obbera.Page
 			this._obberaTabItemImport = new ObberaTabItemImport(this, this.ObberaTabItemStartImport, this.ResManager);
 			this.ObberaTabItemStartImport.Content = _obberaTabItemImport;
 			this.ObberaTabItemImportHistory.Visibility = Visibility.Collapsed;
+			this.ObberaTabItemStartImport.Header = Localize.GetText(ResManager, "ObberaTabItemStartImport");
+			this.ObberaTabItemImportHistory.Header = Localize.GetText(ResManager, "ObberaTabItemImportHistory");
 		}
 
 		#region init

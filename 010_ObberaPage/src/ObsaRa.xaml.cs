@@ -58,6 +58,9 @@ namespace Obbera.Page
 			mOpenFileDialog.InitialDirectory = path;
 
 			ObberaTabControlPageAnalyse.HasClosableTabItems = true;
+			ObberaButtonFileOpen.Content = Localize.GetText(ResManager, "ObberaButtonFileOpen");
+			ObberaButtonConnectDevice.Content = Localize.GetText(ResManager, "ObberaButtonConnectDevice");
+			ObberaButtonImportDeviceData.Content = Localize.GetText(ResManager, "ObberaButtonImportDeviceData");
 
             DockPanelButtons.Background = (Brush)this.TryFindResource("TabButtonBackground");
             PolygonTriangularBackground.Stroke = (Brush)this.TryFindResource("TabButtonBackground");

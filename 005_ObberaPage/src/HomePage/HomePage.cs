@@ -193,10 +193,9 @@ namespace Obbera.Page.HomePage
                 widthAnimation.From = heightAnimation.From = opacityAnimation.From = 0.0;
                 widthAnimation.Duration = heightAnimation.Duration = opacityAnimation.Duration = new Duration(TimeSpan.Parse("0:0:0.3"));
 
-                // Uses the grid's set Width and Height, not its laid-out size; if they are unset
-                // (NaN) the animation has no valid target.
-                widthAnimation.To = ContainerGrid.Width;
-                heightAnimation.To = ContainerGrid.Height;
+                // Grows to the grid's laid-out size; the grid sets no Width or Height of its own.
+                widthAnimation.To = ContainerGrid.ActualWidth;
+                heightAnimation.To = ContainerGrid.ActualHeight;
                 opacityAnimation.To = 1.0;
 
                 AnimatedViewbox.BeginAnimation(Viewbox.WidthProperty, widthAnimation);

@@ -110,16 +110,15 @@ namespace Obbera.ComSoft
             }
         }
         /// <summary>
-        /// Opens the first quoted argument that contains ".vi2" and names an existing file.
-        /// Example: "app.exe" "C:\d\run.vi2" splits on quotes into "", "app.exe", " ",
-        /// "C:\d\run.vi2", "".
+        /// Opens the first argument after the program path that contains ".vi2" and names an
+        /// existing file, e.g. "C:\d\run.vi2".
         /// </summary>
         private void AnalyseCommandLine()
         {
             if (Environment.CommandLine.Contains(".vi2"))
             {
-                string[] strParams = Environment.CommandLine.Split('"');
-                for (int i = 0; i < strParams.Length; i++)
+                string[] strParams = Environment.GetCommandLineArgs();
+                for (int i = 1; i < strParams.Length; i++)
                 {
                     if ((strParams[i].Contains(".vi2")) && System.IO.File.Exists(strParams[i].Replace("\"", "").Trim()))
                     {
