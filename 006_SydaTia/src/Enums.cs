@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 
 namespace SydaTia
 {
@@ -64,6 +65,20 @@ namespace SydaTia
 		STOP = END,
 		IsStopped = END,
 		FullMemory = MAX
+	}
+
+	public static class LoggerModeName
+	{
+		/// <summary>
+		/// The mode's first-declared name (WAIT, RECORD, END, ...), not one of its aliases.
+		/// </summary>
+		public static string GetName(this LoggerMode mode)
+		{
+			foreach (FieldInfo field in typeof(LoggerMode).GetFields(BindingFlags.Public | BindingFlags.Static))
+				if ((LoggerMode)field.GetValue(null) == mode)
+					return field.Name;
+			return mode.ToString();
+		}
 	}
 
 	public enum LoggerUSBEventArgumentType

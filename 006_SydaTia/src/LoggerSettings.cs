@@ -71,11 +71,7 @@ namespace SydaTia
 
 		public int NumberMeasurementValues { get; set; }
 		public bool NumberMeasurementSupported { get; set; }
-		public bool CanMeasurementNumber
-		{
-			get { return NumberMeasurementSupported; }
-			set { NumberMeasurementSupported = value; }
-		}
+		public bool CanMeasurementNumber { get; set; }
 		public int CapacityPerChannel { get; set; }
 		public int NumberOfProtocols { get; set; }
 

@@ -219,6 +219,7 @@ namespace HAL_Logger
             settings.NumberMeasurementValues = _instrument.ActMemCount;
             settings.CapacityPerChannel = _instrument.MemMax;
             settings.NumberOfProtocols = _instrument.NumProtocols;
+            settings.CanMeasurementNumber = true;
             return settings;
         }
 

@@ -19,6 +19,7 @@ namespace Obbera.Page
             _tabItem = tabItem;
             InitializeComponent();
             TabItemHost.Content = tabItem;
+            ButtonClearMemory.Visibility = deviceFamilyType == "obbera 580" ? Visibility.Visible : Visibility.Collapsed;
         }
 
         public string DeviceFamilyType { get; private set; }

@@ -308,7 +308,7 @@ namespace Obbera.Page
             _viewModelDeviceSettings.Status.DeviceName = settingsData.DeviceName;
             _viewModelDeviceSettings.Status.DeviceIdent = settingsData.DeviceIdent;
             _viewModelDeviceSettings.Status.FirmwareVersion = settingsData.FirmwareVersion;
-            _viewModelDeviceSettings.Status.Mode = settingsData.Mode.ToString();
+            _viewModelDeviceSettings.Status.Mode = settingsData.Mode.GetName();
             _viewModelDeviceSettings.Status.NumberOfProtocols = settingsData.NumberOfProtocols;
 
             _viewModelDeviceSettings.Configuration.DeviceName = settingsData.DeviceName;
