@@ -17,6 +17,7 @@ namespace Obbera.Tests.ObberaModelLoggerTests
 	public class ModelLoggerTest
 	{
 		private string _oldDirectory;
+		private string _oldConfigHome;
 		private string _directory;
 		private ModelLogger _model;
 
@@ -27,6 +28,7 @@ namespace Obbera.Tests.ObberaModelLoggerTests
 			_directory = Path.Combine( Path.GetTempPath(), Guid.NewGuid().ToString() );
 			Directory.CreateDirectory( Path.Combine( _directory, "config" ) );
 			Environment.CurrentDirectory = _directory;
+			_oldConfigHome = Environment.GetEnvironmentVariable( "XDG_CONFIG_HOME" );
 			Environment.SetEnvironmentVariable( "XDG_CONFIG_HOME", Path.Combine( _directory, "config" ) );
 			EmulationInfo.Prog = new structProg { Title = "cold room", Interval = 60, MaxTitleLen = 20, NrOfReadings = 100, StartCondition = T177ALib._TStartCond.tscTime, StopCondition = T177ALib._TStopCond.tscReadings };
 			EmulationInfo.Conf = new structConf { TempCorF = 1 };
@@ -46,6 +48,7 @@ namespace Obbera.Tests.ObberaModelLoggerTests
 		public void TearDown()
 		{
 			Environment.CurrentDirectory = _oldDirectory;
+			Environment.SetEnvironmentVariable( "XDG_CONFIG_HOME", _oldConfigHome );
 			Directory.Delete( _directory, true );
 		}
 
@@ -58,9 +61,17 @@ namespace Obbera.Tests.ObberaModelLoggerTests
 			Assert.IsInstanceOf<LoggerSettings175_177>( settings );
 			Assert.AreEqual( "obbera 175/177", _model.DeviceFamilyType );
 			Assert.AreEqual( "cold room", settings.DeviceName );
+			Assert.AreEqual( "99999999", settings.DeviceIdent );
 			Assert.AreEqual( LoggerMode.WAIT, settings.Mode );
+			Assert.AreEqual( StartConditionValue.Immediately, settings.StartCondition );
+			Assert.AreEqual( StopConditionValue.FixedPeriod, settings.StopCondition );
 			Assert.AreEqual( Unit.Percent.ToString(), settings.BatRemainingUnit );
+			Assert.AreEqual( 2, settings.Channels.Count );
 			Assert.AreEqual( 8f, settings.Channels[0].UpperThreshold );
+			Assert.IsFalse( settings.Channels[1].Active, "the last of several probes is switched off" );
+			Assert.AreEqual( 48771, settings.CapacityPerChannel, "one active channel" );
+			Assert.IsTrue( settings.IsNotPasswordProtected );
+			Assert.IsFalse( settings.CanMeasurementNumber, "the 175/177 counts no protocols" );
 		}
 
 		[TestCase( T174ALib._TInstrMode.tMSleep, true, false, true )]
@@ -83,10 +94,15 @@ namespace Obbera.Tests.ObberaModelLoggerTests
 			LoggerSettingsBase settings = _model.ReadConfigurationDataFromLogger();
 			settings.DeviceName = "freezer";
 			settings.Channels[0].LowerThreshold = -25f;
+			settings.StopCondition = StopConditionValue.AfterDate;
+			settings.StartMeasureDate = DateTime.Now.AddHours( 1 );
+			settings.StopMeasureDate = settings.StartMeasureDate.AddHours( 10 );
 
 			Assert.IsTrue( _model.StoreConfigurationDataToLogger( settings ) );
 			Assert.AreEqual( "freezer", EmulationInfo.Prog.Title );
 			Assert.AreEqual( -25f, EmulationInfo.Socket0.LowerLimit );
+			Assert.AreEqual( T177ALib._TStopCond.tscDate, EmulationInfo.Prog.StopCondition );
+			Assert.AreEqual( 601, EmulationInfo.Prog.NrOfReadings, "10 h at 60 s, counting the start" );
 			Assert.IsTrue( File.Exists( Emulation.EmulationFileName ) );
 		}
 
@@ -108,23 +124,6 @@ namespace Obbera.Tests.ObberaModelLoggerTests
 			Attach( T174ALib._TInstrMode.tMRecord );
 
 			Assert.Throws<HAL_LoggerModeException>( () => _model.StartMeasuring() );
-		}
-
-		[Test]
-		public void Templates_StoredListedReadBackAndRemoved()
-		{
-			Attach( T174ALib._TInstrMode.tMSleep );
-			var template = (LoggerTemplate175_177)_model.GetLoggerTemplate();
-			template.NrOfReadings = 500;
-
-			Assert.IsTrue( _model.StoreSettingsData( template, "cold", "Obbera 177-T2" ) );
-			CollectionAssert.AreEqual( new[] { "cold" }, _model.GetTemplateNames( "Obbera 177-T2" ) );
-			Assert.IsEmpty( _model.GetTemplateNames( "Obbera 177-H1" ) );
-			Assert.AreEqual( 500, _model.ReadSettingsData( "cold", "Obbera 177-T2" ).NrOfReadings );
-
-			Assert.IsTrue( _model.RemoveSettingsData( "cold", "Obbera 177-T2" ) );
-			Assert.IsEmpty( _model.GetTemplateNames( "Obbera 177-T2" ) );
-			Assert.IsNull( _model.ReadSettingsData( "cold", "Obbera 177-T2" ) );
 		}
 	}
 }

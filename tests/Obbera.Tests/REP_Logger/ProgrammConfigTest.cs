@@ -10,18 +10,21 @@ namespace Obbera.Tests.REP_LoggerTests
 	public class ProgrammConfigTest
 	{
 		string mDir;
+		string mOldConfigHome;
 
 		[OneTimeSetUp]
 		public void SetUp()
 		{
 			mDir = Path.Combine( Path.GetTempPath(), Guid.NewGuid().ToString() );
 			Directory.CreateDirectory( Path.Combine( mDir, "config" ) );
+			mOldConfigHome = Environment.GetEnvironmentVariable( "XDG_CONFIG_HOME" );
 			Environment.SetEnvironmentVariable( "XDG_CONFIG_HOME", Path.Combine( mDir, "config" ) );
 		}
 
 		[OneTimeTearDown]
 		public void TearDown()
 		{
+			Environment.SetEnvironmentVariable( "XDG_CONFIG_HOME", mOldConfigHome );
 			Directory.Delete( mDir, true );
 		}
 

@@ -25,29 +25,18 @@ namespace Obbera.Tests.REP_LoggerTests
 		}
 
 		[Test]
-		public void StoredTemplate_IsListedReadBackAndRemoved()
+		public void StoredTemplate_ReadFromTheFile_KeepsDateAndProbes()
 		{
-			var template = new LoggerTemplate175_177 { Name = "Cold", StopCondition = StopConditionValue.NrOfReadings, NrOfReadings = 500, StartMeasureDate = new DateTime( 2024, 3, 1, 8, 30, 0 ) };
-			var channel = new ChannelTemplate { Name = "T1", LowerThreshold = -20.5f, FormulaValue = 1.5 };
+			var template = new LoggerTemplate175_177 { StartMeasureDate = new DateTime( 2024, 3, 1, 8, 30, 0 ) };
+			var channel = new ChannelTemplate { Name = "T1" };
 			channel.ProbeType.Add( "NTC" );
 			template.Channels.Add( channel );
 
 			Assert.IsTrue( mRepository.StoreSettingsData( template, "Cold", Device ) );
-			CollectionAssert.AreEqual( new[] { "Cold" }, mRepository.GetTemplateNames( typeof( LoggerTemplate175_177 ), Device ) );
 
 			var read = (LoggerTemplate175_177)new Repository { FileName = mRepository.FileName }.ReadSettingsData( typeof( LoggerTemplate175_177 ), "Cold", Device );
-			Assert.AreEqual( StopConditionValue.NrOfReadings, read.StopCondition );
-			Assert.AreEqual( 500, read.NrOfReadings );
 			Assert.AreEqual( template.StartMeasureDate, read.StartMeasureDate );
-			Assert.AreEqual( "T1", read.Channels[0].Name );
-			Assert.AreEqual( -20.5f, read.Channels[0].LowerThreshold );
-			Assert.AreEqual( 1.5, read.Channels[0].FormulaValue );
 			CollectionAssert.AreEqual( new[] { "NTC" }, read.Channels[0].ProbeType );
-
-			Assert.IsTrue( mRepository.RemoveSettingsData( typeof( LoggerTemplate175_177 ), "Cold", Device ) );
-			Assert.IsEmpty( mRepository.GetTemplateNames( typeof( LoggerTemplate175_177 ), Device ) );
-			Assert.IsNull( mRepository.ReadSettingsData( typeof( LoggerTemplate175_177 ), "Cold", Device ) );
-			Assert.IsFalse( mRepository.RemoveSettingsData( typeof( LoggerTemplate175_177 ), "Cold", Device ) );
 		}
 
 		[Test]

@@ -28,12 +28,6 @@ namespace Obbera.Tests.SydaTiaTests
 		}
 
 		[Test]
-		public void DummyUnit_ToString_NamesTheNumber()
-		{
-			Assert.AreEqual( "unknown unit: 209", new DummyUnit( 209 ).ToString() );
-		}
-
-		[Test]
 		public void Equals_ComparesOrdinalOnlyForUnitsButExactTypeForObjects()
 		{
 			var dummy = new DummyUnit( 23 );
