@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+[assembly: System.Runtime.InteropServices.ImportedFromTypeLib("SelteTia")]
+
 namespace SelteTia {
     
     
