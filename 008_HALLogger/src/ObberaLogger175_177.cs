@@ -783,8 +783,9 @@ namespace HAL_Logger
 
         /// <summary>
         /// Writes the settings into the program, the configuration and the sockets (numbered from
-        /// 1), then saves the program to the logger. On 175-S types the limits are stored scaled
-        /// as their ScaledNumDecimals ask, with the scaling of the settings.
+        /// 1), then saves the program to the logger. On 175-S types the scaling of the settings is
+        /// stored with the limits, which are written as given, as ReadConfigurationDataFromLogger
+        /// reads them.
         /// </summary>
         public override void StoreConfigurationDataToLogger(LoggerSettingsBase settings)
         {
@@ -807,24 +808,20 @@ namespace HAL_Logger
                 ChannelSettings channel = settings.Channels[i - 1];
                 Socket.Name = channel.Name;
                 Socket.CurrentProbe = channel.ActiveProbeType;
+                Socket.LowerLimit = channel.LowerThreshold;
+                Socket.UpperLimit = channel.UpperThreshold;
                 if (DeviceType.Contains("Obbera 175-S"))
                 {
-                    double factor = Math.Pow(10, channel.ProbeType.IndexOf(channel.ActiveProbeType) < 1 ? settings.ScaledNumDecimals : settings.ScaledNumDecimals - 2.0);
-                    Socket.LowerLimit = (float)(channel.LowerThreshold * factor);
-                    Socket.UpperLimit = (float)(channel.UpperThreshold * factor);
                     Socket.ScaledNumDecimals = settings.ScaledNumDecimals;
                     Socket.ScaledUnitId = settings.SelectedUnitIndex;
                     Socket.ScalingOffset = settings.ScalingLowValue;
                     Socket.ScalingGradient = (settings.ScalingHighValue - settings.ScalingLowValue) / RealDiff(Socket);
                 }
-                else
-                {
-                    Socket.LowerLimit = channel.LowerThreshold;
-                    Socket.UpperLimit = channel.UpperThreshold;
-                }
             }
             if (settings.StopCondition == StopConditionValue.AfterDateTime)
                 StopMeasureDate = settings.StopMeasureDate;
+            if (settings.StopCondition == StopConditionValue.NrOfReadings)
+                NrOfReadings = settings.NrOfReadings;
             Prog.Save();
         }
 

@@ -1457,6 +1457,10 @@ namespace HAL_Logger
                 if (settingInfo.DeviceType.Contains("Obbera 175-S"))
                 {
                     channelSettings.Active = true;
+                    // The limits are stored scaled, see StoreConfigurationDataToLogger.
+                    double factor = Math.Pow(10, CP.IndexOf(currentProbetyp) < 1 ? settingInfo.ScaledNumDecimals : settingInfo.ScaledNumDecimals - 2.0);
+                    channelSettings.LowerThreshold = (float)(channelSettings.LowerThreshold / factor);
+                    channelSettings.UpperThreshold = (float)(channelSettings.UpperThreshold / factor);
                 }
 
                 // For 176 H and P types, the even channels (2, 4) take their name and Active flag

@@ -19,6 +19,11 @@ namespace Obbera.Page
             _tabItem = tabItem;
             InitializeComponent();
             TabItemHost.Content = tabItem;
+            if (deviceFamilyType == "obbera 175/176")
+            {
+                ComboBoxDisplay.Visibility = Visibility.Collapsed;
+                ComboBoxDisplayTriState.Visibility = Visibility.Visible;
+            }
         }
 
         public string DeviceFamilyType { get; private set; }

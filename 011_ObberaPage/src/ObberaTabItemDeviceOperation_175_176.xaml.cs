@@ -258,8 +258,14 @@ namespace Obbera.Page
             ComboMeasIntervalSeconds.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(this.MeasIntervalChanged);
         }
 
+        /// <summary>
+        /// The boxes of active channels are also checked by their binding while the channel list is
+        /// built, before they are loaded; that must not reset the limits just read.
+        /// </summary>
         private void CheckBoxChannelActivate_Checked(object sender, RoutedEventArgs e)
         {
+            if (!((CheckBox)sender).IsLoaded)
+                return;
             _presenter.UpdateHumUnits(ObberaRadioButtonGroupHumUnit.CheckedIndex, true);
         }
 

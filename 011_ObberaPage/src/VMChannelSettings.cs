@@ -109,10 +109,18 @@ namespace Obbera.Page
         }
 
         int _selectedProbeTypeIndex;
+        /// <summary>
+        /// Choosing the entry shown as "switched off" switches the channel off, any other entry on.
+        /// </summary>
         public int SelectedProbeTypeIndex
         {
             get { return _selectedProbeTypeIndex; }
-            set { _selectedProbeTypeIndex = value; OnPropertyChanged("SelectedProbeTypeIndex"); }
+            set
+            {
+                _selectedProbeTypeIndex = value;
+                OnPropertyChanged("SelectedProbeTypeIndex");
+                Active = value != ProbeTypesDisplay.IndexOf(Localize.GetText("switched_off"));
+            }
         }
 
         int _displayNumber;
