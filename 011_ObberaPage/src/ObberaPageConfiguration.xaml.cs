@@ -20,6 +20,11 @@ namespace Obbera.Page
             InitializeComponent();
             TabItemHost.Content = tabItem;
             ButtonClearMemory.Visibility = deviceFamilyType == "obbera 580" ? Visibility.Visible : Visibility.Collapsed;
+            if (deviceFamilyType == "obbera 175/176")
+            {
+                ComboBoxDisplay.Visibility = Visibility.Collapsed;
+                ComboBoxDisplayTriState.Visibility = Visibility.Visible;
+            }
         }
 
         public string DeviceFamilyType { get; private set; }

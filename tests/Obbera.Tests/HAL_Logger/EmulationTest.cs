@@ -40,6 +40,23 @@ namespace Obbera.Tests.HAL_LoggerTests
 		}
 
 		[Test]
+		public void StoreConfiguration_175S_LimitsReadBackAsGiven()
+		{
+			EmulationInfo.Instrument.Type = "Obbera 175-S1";
+			EmulationInfo.Socket0 = new structSocket { CurrentProbe = "U/I-Sensor 0..1 V", Name = "U", ScaledNumDecimals = 2 };
+			var logger = new ObberaLoggerEmulation175();
+			LoggerSettingsBase settings = logger.ReadConfigurationDataFromLogger();
+			settings.Channels[0].LowerThreshold = 1.5f;
+			settings.Channels[0].UpperThreshold = 2.5f;
+
+			logger.StoreConfigurationDataToLogger( settings );
+			settings = logger.ReadConfigurationDataFromLogger();
+
+			Assert.AreEqual( 1.5f, settings.Channels[0].LowerThreshold );
+			Assert.AreEqual( 2.5f, settings.Channels[0].UpperThreshold );
+		}
+
+		[Test]
 		public void ImportData_EmulationHoldsNoMeasurement_Throws()
 		{
 			Assert.Throws<NoMeasurementDataException>( () => new ObberaLoggerEmulation175().ImportDataFromLogger() );
