@@ -1111,6 +1111,8 @@ namespace Obbera.Page
         private void ObberaButtonCopyToClipboard_Click(object sender, RoutedEventArgs e)
         {
             this.Dispatcher.Invoke(DispatcherPriority.Send, new SendOrPostCallback(param0 => Application.Current.MainWindow.Cursor = Cursors.Wait), null);
+            ApplicationCommands.Copy.Execute(null, this.m_dataGrid);
+            this.Dispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, new SendOrPostCallback(param0 => Application.Current.MainWindow.Cursor = null), null);
         }
 
         #endregion user Controls events
