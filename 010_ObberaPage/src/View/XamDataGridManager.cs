@@ -563,8 +563,8 @@ namespace Obbera.Page.View
             // The first and last selected records can be in either order depending on the drag
             // direction. After the swap, min holds the smaller row index and max holds the larger
             // one. For example, selecting from row 40 up to row 12 stores min 12 and max 40.
-            int define_Max = this._dataGrid.SelectedItems.Records[0].Index;
-            int define_Min = this._dataGrid.SelectedItems.Records[this._dataGrid.SelectedItems.Records.Count - 1].Index;
+            int define_Max = MeasurementRow(this._dataGrid.SelectedItems.Records[0]);
+            int define_Min = MeasurementRow(this._dataGrid.SelectedItems.Records[this._dataGrid.SelectedItems.Records.Count - 1]);
             if (define_Max > define_Min)
             {
                 int temp = define_Min;
@@ -576,6 +576,16 @@ namespace Obbera.Page.View
             gridSelectionInfo.NumberOfSelectedValues = this._dataGrid.SelectedItems.Records.Count;
             //NORM: Time consuming work completed - set normal cursor
             _obberaTabMeasurement.Dispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, NormalCursor, null);
+        }
+
+        /// <summary>
+        /// The measurement row a record shows: its index, or in the alarm list the row its alarm
+        /// names (alarm ids count rows from 1).
+        /// </summary>
+        private static int MeasurementRow(Record pRecord)
+        {
+            DVAlarmRecord alarm = ((DataRecord)pRecord).DataItem as DVAlarmRecord;
+            return alarm == null ? pRecord.Index : alarm.id - 1;
         }
         #endregion
 
