@@ -120,6 +120,7 @@ namespace Obbera.Page
                             // For this device only a single protocol may be chosen, so the
                             // all-protocols option is hidden.
                             protDialog.RadioButtonAllProtocols.Visibility = System.Windows.Visibility.Collapsed;
+                            protDialog.RadioButtonSeclectProtocol.IsChecked = true;
                         }
                         if (protDialog.ShowDialog() == true)
                         {
