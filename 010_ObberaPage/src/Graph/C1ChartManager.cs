@@ -13,11 +13,11 @@ using DashStyle = System.Drawing.Drawing2D.DashStyle;
 namespace Obbera.Page.Graph
 {
 	/// <summary>
-	/// Draws the measurement of a tab in its chart: a line per active channel in the style of its
-	/// graph settings, with its limits if shown, the y axis scaled by Autoscale and the time axis
-	/// by the tab's x-scale settings. The mouse wheel zooms the axes checked in the context menu,
-	/// a crosshair follows the mouse on the chosen channel, and in high resolution mode every
-	/// value of one segment of the measurement is drawn at a time.
+	/// Draws the measurement of a tab in its chart: a line per active channel in the style and with
+	/// the marker of its graph settings, with its limits if shown, the y axis scaled by Autoscale
+	/// and the time axis by the tab's x-scale settings. The mouse wheel zooms the axes checked in
+	/// the context menu, a crosshair follows the mouse on the chosen channel, and in high
+	/// resolution mode every value of one segment of the measurement is drawn at a time.
 	/// </summary>
 	public class C1ChartManager
 	{
@@ -115,6 +115,7 @@ namespace Obbera.Page.Graph
 						series.ConnectionStroke = new SolidColorBrush(settings.C1ChartColor);
 						series.ConnectionStrokeThickness = settings.SelectedLineWidth;
 						series.ConnectionStrokeDashes = Dashes(settings.SelectedLineArt);
+						series.SymbolMarker = Symbol(settings.MarkerType);
 					}
 					_chart.Data.Children.Add(series);
 					bool automatic = settings == null || settings.Automatic;
@@ -270,6 +271,29 @@ namespace Obbera.Page.Graph
 					return new DoubleCollection { 4, 2, 1, 2, 1, 2 };
 				default:
 					return null;
+			}
+		}
+
+		private static Marker Symbol(MarkerType marker)
+		{
+			switch (marker)
+			{
+				case MarkerType.Dot:
+					return Marker.Dot;
+				case MarkerType.Square:
+					return Marker.Box;
+				case MarkerType.Cross:
+					return Marker.Cross;
+				case MarkerType.Diamond:
+					return Marker.Diamond;
+				case MarkerType.Star:
+					return Marker.Star8;
+				case MarkerType.Triangle:
+					return Marker.Triangle;
+				case MarkerType.Hexagon:
+					return Marker.Hexagon;
+				default:
+					return Marker.None;
 			}
 		}
 

@@ -4,8 +4,22 @@ using System.Windows.Media;
 
 namespace C1.WPF.C1Chart
 {
+	/// <summary>The shape drawn at each point of a series.</summary>
+	public enum Marker
+	{
+		None,
+		Box,
+		Dot,
+		Triangle,
+		Diamond,
+		Star8,
+		Cross,
+		Hexagon
+	}
+
 	/// <summary>
-	/// One line of the chart: its Values, the legend Label, the line's brush, thickness and dashes.
+	/// One line of the chart: its Values, the legend Label, the line's brush, thickness and dashes,
+	/// and the marker at its points (the stand-in draws every marker as a plain dot).
 	/// </summary>
 	public class DataSeries : INotifyPropertyChanged
 	{
@@ -14,6 +28,7 @@ namespace C1.WPF.C1Chart
 		private Brush _connectionStroke;
 		private double _connectionStrokeThickness = 1;
 		private DoubleCollection _connectionStrokeDashes;
+		private Marker _symbolMarker;
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
@@ -45,6 +60,12 @@ namespace C1.WPF.C1Chart
 		{
 			get { return _connectionStrokeDashes; }
 			set { _connectionStrokeDashes = value; OnPropertyChanged("ConnectionStrokeDashes"); }
+		}
+
+		public Marker SymbolMarker
+		{
+			get { return _symbolMarker; }
+			set { _symbolMarker = value; OnPropertyChanged("SymbolMarker"); }
 		}
 
 		protected void OnPropertyChanged(string name)

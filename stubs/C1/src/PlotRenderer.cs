@@ -10,8 +10,9 @@ using C1.WPF.C1Chart;
 namespace C1.WPF.Extended.Chart
 {
 	/// <summary>
-	/// Draws the frame of the plot area, each series as a polyline (broken at NaN values) and the
-	/// lower and upper limit of the x axis and of the y axis.
+	/// Draws the frame of the plot area, each series as a polyline (broken at NaN values) with a
+	/// dot at its points if it has a marker, and the lower and upper limit of the x axis and of
+	/// the y axis.
 	/// </summary>
 	internal static class PlotRenderer
 	{
@@ -83,6 +84,7 @@ namespace C1.WPF.Extended.Chart
 			DoubleCollection xs = xy != null ? xy.XValues : null;
 			DoubleCollection ys = series.Values;
 			StreamGeometry geometry = new StreamGeometry();
+			List<Point> points = new List<Point>();
 			using (StreamGeometryContext context = geometry.Open())
 			{
 				bool inFigure = false;
@@ -101,11 +103,13 @@ namespace C1.WPF.Extended.Chart
 						context.BeginFigure(point, false, false);
 						inFigure = true;
 						last = point;
+						points.Add(point);
 					}
 					else if ((point - last).Length >= radius)
 					{
 						context.LineTo(point, true, false);
 						last = point;
+						points.Add(point);
 					}
 				}
 			}
@@ -117,6 +121,10 @@ namespace C1.WPF.Extended.Chart
 			}
 			dc.PushClip(new RectangleGeometry(area));
 			dc.DrawGeometry(null, pen, geometry);
+			if (series.SymbolMarker != Marker.None)
+			{
+				points.ForEach(point => dc.DrawEllipse(pen.Brush, null, point, 2.5, 2.5));
+			}
 			dc.Pop();
 		}
 
