@@ -1,12 +1,15 @@
 // Stands in for the DevExpress reporting library.
+using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 
 namespace DevExpress.Data.Helpers
 {
 	/// <summary>
-	/// Reads the rows of a report data source and the value of a named member of one row.
+	/// Reads the rows of a report data source (a list by Count and index) and the value of a named
+	/// member of one row.
 	/// </summary>
 	public static class DataSourceAccess
 	{
@@ -21,6 +24,11 @@ namespace DevExpress.Data.Helpers
 			if (table != null)
 			{
 				return table.Rows;
+			}
+			IList list = dataSource as IList;
+			if (list != null)
+			{
+				return Enumerable.Range(0, Math.Max(0, list.Count)).Select(i => list[i]);
 			}
 			return dataSource as IEnumerable ?? new object[0];
 		}
