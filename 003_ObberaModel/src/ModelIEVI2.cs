@@ -203,9 +203,9 @@ namespace Obbera.Model
 
                 //check for file extensions to determine sd card conversion 
                 FileInfo fi = new FileInfo(fileName);
-                // Any extension other than .vi2 is sent to the SD-card converter, including case
-                // variants such as ".VI2".
-                if (fi.Extension != "." + FileExtension)
+                // Any extension other than .vi2, compared without regard to letter case, is sent
+                // to the SD-card converter.
+                if (!string.Equals(fi.Extension, "." + FileExtension, StringComparison.OrdinalIgnoreCase))
                 {
                     return this.OpenFromSDCardFile(fileName);
                 }
