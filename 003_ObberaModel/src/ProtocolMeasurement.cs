@@ -321,9 +321,9 @@ namespace Obbera.Model
                         new ObberaDouble(Double.NaN) : 
                         new ObberaDouble(Math.Round(this._measurementValueArray[row * this._numOfChannels + channelID],2));
 
-            // This time comes from DateArray, which is already local for UTC protocols, yet is
-            // marked Utc when IsUtc is true.
-            DateTime time = DateTime.SpecifyKind(this._dateValueArray[row], this._mProtocol.IsUtc ? DateTimeKind.Utc : DateTimeKind.Local);
+            // This time comes from DateArray, which is already local for UTC protocols, so it is
+            // marked Local.
+            DateTime time = DateTime.SpecifyKind(this._dateValueArray[row], DateTimeKind.Local);
 
             return new Measurand
                 (
