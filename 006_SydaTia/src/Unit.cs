@@ -371,7 +371,8 @@ namespace SydaTia
 		{
 			// The argument guard runs first, so its failure reaches the caller as an exception,
 			// not as the Invalid fallback.
-			NValidate.Framework.Demand.That( pOrdinal, "pOrdinal" ).IsPositive();
+			if ( pOrdinal != 0 )
+				NValidate.Framework.Demand.That( pOrdinal, "pOrdinal" ).IsPositive();
 			// Invalid (99) is the result for any ordinal that is not registered.
 			var ret = Unit.mKnownIsoUnits[ (int)Unit.Invalid.Ordinal ];
 			if ( mKnownIsoUnits.Keys.Contains( pOrdinal ) )

@@ -38,11 +38,10 @@ namespace NValidate.Framework
 			return this;
 		}
 
-		/// <summary>Zero passes: Unit.getUnitByOrdinal(0) must reach Unit.Absolute.</summary>
 		public Demand<T> IsPositive()
 		{
-			if ( Convert.ToDouble( mValue ) < 0 )
-				throw new ArgumentOutOfRangeException( mName, mValue, mName + " must not be negative" );
+			if ( Convert.ToDouble( mValue ) <= 0 )
+				throw new ArgumentOutOfRangeException( mName, mValue, mName + " must be positive" );
 			return this;
 		}
 
