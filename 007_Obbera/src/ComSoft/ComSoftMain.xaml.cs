@@ -304,8 +304,6 @@ namespace Obbera.ComSoft
 
             ScaleTransform scaleTransform = new ScaleTransform(_ScaleFactorX, _ScaleFactorY, 0, 0);
             this.LayoutTransform = scaleTransform;
-            this.TaskBar.LayoutTransform = scaleTransform;
-            this.GridContent.LayoutTransform = scaleTransform;
         }
         /// <summary>
         /// Narrows the task bar and side buttons for languages with longer labels; only X changes.
