@@ -684,8 +684,8 @@ namespace HAL_Logger
     /* liefert das minimale Messinterval des Loggertyps */    
     public static int GetMinMeasuringInterval(string pLoggerType)
     {
-        // Model names must match exactly. Unlisted names, including "obbera 176 H2" and all 177
-        // models, get 2, not the starting value of 1.
+        // Model names must match exactly. Unlisted names, including all 177 models, get 2, not the
+        // starting value of 1.
         int minMeasuringInterval = 1;
 
         switch(pLoggerType)
@@ -714,6 +714,7 @@ namespace HAL_Logger
             case "Obbera 175-S2":
             case "obbera 176 T1":
             case "obbera 176 H1":
+            case "obbera 176 H2":
             case "obbera 176 T2":
             case "obbera 176 T3":
             case "obbera 176 T4":

@@ -26,6 +26,7 @@ namespace Obbera.Tests.HAL_LoggerTests
 		{
 			Assert.AreEqual( 60, LoggerInfo.GetMinMeasuringInterval( "174h" ) );
 			Assert.AreEqual( 10, LoggerInfo.GetMinMeasuringInterval( "obbera 175 T2 2010" ) );
+			Assert.AreEqual( 1, LoggerInfo.GetMinMeasuringInterval( "obbera 176 H2" ) );
 			Assert.AreEqual( 2, LoggerInfo.GetMinMeasuringInterval( "Obbera 177-H1" ) );
 		}
 
