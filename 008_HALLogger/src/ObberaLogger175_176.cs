@@ -1056,6 +1056,11 @@ namespace HAL_Logger
                 try
                 {
                     saveFormulaToLogger(loggerSettings.Channels, settings.FormulaCombinationSelectedIndex);
+                    if (StopConditionValue.FixedPeriod == loggerSettings.StopCondition) // MODE_STOP_BY_RECORD_COUNT
+                    {
+                        this.NrOfReadings = Math.Min(loggerSettings.NrOfReadings, _instrument.MemMax - 1);
+                        this.Prog.Save();
+                    }
                 }
                 catch
                 {
@@ -1362,8 +1367,8 @@ namespace HAL_Logger
         }
 
         /// <summary>
-        /// The channelName parameter is not compared. This returns the first socket whenever the
-        /// collection has any.
+        /// Selects the first socket whose name equals channelName. Returns false when no socket
+        /// has that name.
         /// </summary>
         private bool FindChannel(string channelName)
         {
@@ -1371,7 +1376,8 @@ namespace HAL_Logger
             while (_socketEnumerator.MoveNext())
             {
                 Socket = (IT17caSocket)_socketEnumerator.Current;
-                return true;
+                if (Socket != null && Socket.Name == channelName)
+                    return true;
             }
             return false;
         }
