@@ -357,7 +357,6 @@ namespace HAL_Logger
                         channel.IsTemperatureChannel = false;
                         channel.IsHumidityChannel = false;
                         channel.IsPressureChannel = true;
-                        channel.IsPressureChannel = false;
                         channel.ChannelUnit = chanUnit;
                         break;
                     case "n":
