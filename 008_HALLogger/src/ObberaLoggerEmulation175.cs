@@ -1115,9 +1115,10 @@ namespace HAL_Logger
         {
             if (FindChannel(channelName) == true)
             {
-                // The unit is taken from the column given by Socket.Number - 1, regardless of
-                // which of the five channels matched the name. A null Toolbox throws here.
-                int unitIndex = Toolbox.get_UnitId((short)(Socket.Number - 1));
+                // The unit is taken from the column given by Number - 1 of the channel that
+                // matched the name. A null Toolbox throws here.
+                int socketIndex = Array.FindIndex(_socketColl, s => s.Name == channelName);
+                int unitIndex = Toolbox.get_UnitId((short)(_socketColl[socketIndex].Number - 1));
                 Unit chainUnit = Unit.KnownIsoUnits.ContainsKey(unitIndex) ? Unit.getUnitByOrdinal(unitIndex) : new DummyUnit(unitIndex);
                 return chainUnit;
             }
