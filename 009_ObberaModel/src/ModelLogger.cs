@@ -254,6 +254,7 @@ namespace Obbera.Model
             // The old logger is disconnected before it is replaced.
             if( Connected )
                 this.CurrentLogger.Disconnect();
+            Connected = false;
 
             this.CurrentLogger = newLogger;
             // Import results from the previous logger are dropped.

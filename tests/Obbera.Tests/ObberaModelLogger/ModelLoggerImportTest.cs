@@ -24,7 +24,8 @@ namespace Obbera.Tests.ObberaModelLoggerTests
 			public bool IsConnected { get { return true; } }
 			public string DeviceType { get { return "174"; } }
 			public LoggerMode Mode { get { return LoggerMode.STOP; } }
-			public bool Connect( int port ) { return true; }
+			public int Connects;
+			public bool Connect( int port ) { Connects++; return true; }
 			public bool Disconnect() { return true; }
 			public void StoreConfigurationDataToLogger( LoggerSettingsBase settings ) { }
 			public LoggerSettingsBase ReadConfigurationDataFromLogger() { return null; }
@@ -56,6 +57,19 @@ namespace Obbera.Tests.ObberaModelLoggerTests
 			Assert.IsTrue( completed.Wait( 5000 ) );
 			Assert.AreSame( measurement, seen );
 			Assert.AreNotEqual( DateTime.MinValue, model.LastDataImport );
+		}
+
+		[Test]
+		public void ChangeLoggerTo_WhileConnected_NextConnectConnectsTheNewLogger()
+		{
+			var model = new ModelLogger();
+			model.ChangeLoggerTo( new ModelLogger174( new ReadOutLogger() ) );
+			model.Connect();
+			var next = new ReadOutLogger();
+			model.ChangeLoggerTo( new ModelLogger174( next ) );
+
+			Assert.IsTrue( model.Connect() );
+			Assert.AreEqual( 1, next.Connects );
 		}
 	}
 }
