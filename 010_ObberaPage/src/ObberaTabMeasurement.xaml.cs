@@ -199,7 +199,7 @@ namespace Obbera.Page
              InitializeComponent();
 
              // For a missing file nothing else is set up, so _c1chartManager, _dataGridManager and
-             // Logger stay null and later handlers using them will fail.
+             // Logger stay null, and the Loaded handler leaves the tab empty.
              if (File.Exists(fileName))
              {
                  // freeze MainWindow and set default cursor
@@ -803,10 +803,10 @@ namespace Obbera.Page
                 changeTextSizeOfChildren1((parent as ContentControl).Content as DependencyObject, fontSize);
             }
 
-            if (parent is Panel)
+            if (parent is Panel && (parent as Panel).Children.Count > 0)
             {
                 // Only the first child of a panel is followed here; the other children are reached
-                // through the visual-tree loop below, and an empty panel throws.
+                // through the visual-tree loop below, and an empty panel is skipped.
                 if ((parent as Panel).Children[0] is Panel)
                     changeTextSizeOfChildren1((parent as Panel).Children[0], fontSize);
                 else
@@ -955,7 +955,7 @@ namespace Obbera.Page
             // eventhandler is fired, the real renderig process takes place.
             // To initialize the graphs (chart and grid), we must do the declarations
             // after the Loaded phase. Do to that, we register for this event.
-            if (_firstTimeLoaded)
+            if (_firstTimeLoaded && _dataGridManager != null)
             {
                 // Show Grid
                 _dataGridManager.FormatTable(mMeasurement, AlarmTable, null, false);
