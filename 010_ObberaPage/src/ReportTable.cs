@@ -176,7 +176,7 @@ namespace Obbera.Page
                     // The field is tied to the report's own DataSource, which must already be set
                     // from data.DVRecordCollection earlier in this method.
                     calculatedField.DataSource = this.DataSource;
-                    calculatedField.FieldType = DevExpress.XtraReports.UI.FieldType.Int32;
+                    calculatedField.FieldType = DevExpress.XtraReports.UI.FieldType.Double;
                     calculatedField.Name = "cf" + index;
                     // A value equal to the current culture's NaN symbol is printed as "----"; any
                     // other value passes through unchanged. The comparison is against the
