@@ -1457,7 +1457,7 @@ namespace Obbera.Page.Reports
         ReportTableAndChart newReport = new ReportTableAndChart();
         newReport.CopyFrom(this, false);
 
-        newReport.Bands[DevExpress.XtraReports.UI.BandKind.ReportHeader].Controls.Clear();
+        newReport.Bands[DevExpress.XtraReports.UI.BandKind.PageHeader].Controls.Clear();
         newReport.Bands[DevExpress.XtraReports.UI.BandKind.Detail].Controls.Clear();
         newReport.Bands[DevExpress.XtraReports.UI.BandKind.GroupHeader].Controls.Clear();
         newReport.DataSource = null;
