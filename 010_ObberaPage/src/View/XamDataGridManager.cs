@@ -411,7 +411,7 @@ namespace Obbera.Page.View
         private void dataGrid_ClipboardCopyingHandler(object sender, ClipboardCopyingEventArgs e)
         {
             // Replaces the grid's own copy: a header line of field labels, then one tab-separated
-            // line per selected record, each line ending in CRLF.
+            // line per selected record (or per record holding selected cells), each line ending in CRLF.
             try
             {
                 
@@ -440,11 +440,16 @@ namespace Obbera.Page.View
 
                     st.Append("\r\n");
                     //copy selection from dataset
-                    for (int k = 0; k < this._dataGrid.SelectedItems.Records.Count; k++)
+                    List<Record> tRecords = this._dataGrid.SelectedItems.Records.Cast<Record>().ToList();
+                    if (tRecords.Count == 0)
+                    {
+                        tRecords = this._dataGrid.SelectedItems.Cells.Cast<Cell>().Select(c => (Record)c.Record).Distinct().ToList();
+                    }
+                    for (int k = 0; k < tRecords.Count; k++)
                     {
                         // Assumes every selected record is a DataRecord with a cell for each field
                         // in layout 0, including the trailing unbound field.
-                        DataRecord row = this._dataGrid.SelectedItems.Records[k] as DataRecord;
+                        DataRecord row = tRecords[k] as DataRecord;
                         // The first two cells are copied as raw values. The data columns use
                         // ConvertedValue so the copied text matches the formatted text on screen,
                         // including the "----" or empty markers.

@@ -34,7 +34,7 @@ namespace Infragistics.Windows.DataPresenter
 		internal DataRecord(XamDataGrid grid, IList source, int index) : base(source, index)
 		{
 			DataItem = source[index];
-			Cells = new CellCollection(grid, DataItem);
+			Cells = new CellCollection(grid, this);
 		}
 
 		public object DataItem { get; private set; }
@@ -45,17 +45,17 @@ namespace Infragistics.Windows.DataPresenter
 	public class CellCollection
 	{
 		private readonly XamDataGrid _grid;
-		private readonly object _dataItem;
+		private readonly DataRecord _record;
 
-		internal CellCollection(XamDataGrid grid, object dataItem)
+		internal CellCollection(XamDataGrid grid, DataRecord record)
 		{
 			_grid = grid;
-			_dataItem = dataItem;
+			_record = record;
 		}
 
 		public Cell this[int index]
 		{
-			get { return new Cell(_grid.FieldLayouts[0].Fields[index], _dataItem); }
+			get { return new Cell(_grid.FieldLayouts[0].Fields[index], _record); }
 		}
 	}
 
@@ -63,22 +63,23 @@ namespace Infragistics.Windows.DataPresenter
 	public class Cell
 	{
 		private readonly Field _field;
-		private readonly object _dataItem;
 
-		internal Cell(Field field, object dataItem)
+		internal Cell(Field field, DataRecord record)
 		{
 			_field = field;
-			_dataItem = dataItem;
+			Record = record;
 		}
+
+		public DataRecord Record { get; private set; }
 
 		public object Value
 		{
-			get { return _field.GetValue(_dataItem); }
+			get { return _field.GetValue(Record.DataItem); }
 		}
 
 		public object ConvertedValue
 		{
-			get { return _field.GetConvertedValue(_dataItem); }
+			get { return _field.GetConvertedValue(Record.DataItem); }
 		}
 	}
 }

@@ -12,10 +12,16 @@ namespace Infragistics.Windows.DataPresenter
 		}
 
 		public SelectedRecordCollection Records { get; private set; }
+
+		/// <summary>Cells selected on their own: none, as the stand-in selects whole rows only.</summary>
+		public IEnumerable Cells
+		{
+			get { return new Cell[0]; }
+		}
 	}
 
 	/// <summary>Live view of the selected records, in the order they were selected.</summary>
-	public class SelectedRecordCollection
+	public class SelectedRecordCollection : IEnumerable
 	{
 		private readonly IList _rows;
 
@@ -32,6 +38,11 @@ namespace Infragistics.Windows.DataPresenter
 		public Record this[int index]
 		{
 			get { return (Record)_rows[index]; }
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return _rows.GetEnumerator();
 		}
 	}
 }
