@@ -1395,7 +1395,6 @@ namespace HAL_Logger
                         channelSettings.IsTemperatureChannel = false;
                         channelSettings.IsHumidityChannel = false;
                         channelSettings.IsPressureChannel = true;
-                        channelSettings.IsPressureChannel = false;
                         channelSettings.ChannelUnit = unit;
                         break;
                     case "n":

@@ -57,6 +57,16 @@ namespace Obbera.Tests.HAL_LoggerTests
 		}
 
 		[Test]
+		public void ReadConfiguration_176P1_MillibarChannelIsAPressureChannel()
+		{
+			EmulationInfo.Instrument.Type = "obbera 176 P1";
+
+			LoggerSettingsBase settings = new ObberaLoggerEmulation175().ReadConfigurationDataFromLogger();
+
+			Assert.IsTrue( settings.Channels[4].IsPressureChannel );
+		}
+
+		[Test]
 		public void ImportData_EmulationHoldsNoMeasurement_Throws()
 		{
 			Assert.Throws<NoMeasurementDataException>( () => new ObberaLoggerEmulation175().ImportDataFromLogger() );
