@@ -176,7 +176,7 @@ namespace Obbera.Page.Graph
 
             // Only a panel's first child is followed here. The visual-tree loop below reaches the
             // others.
-            if (pContent is Panel)
+            if (pContent is Panel && (pContent as Panel).Children.Count > 0)
             {
                 if ((pContent as Panel).Children[0] is Panel)
                 {
