@@ -94,9 +94,9 @@ namespace Obbera.Page
             vm.DescriptionCopyProtocol = Localize.GetText("DescriptionCopyProtocol");
             vm.DescriptionCopyToClipboard = Localize.GetText("DescriptionCopyToClipboard");
             vm.SaveFileName           = Localize.GetText("measur");
-            // Any file not ending in ".vi2" (case-sensitive) is treated as an SD card file. Throws
-            // if the view is not a ObberaTabMeasurement.
-            vm.IsSDCardFile           = ((view as ObberaTabMeasurement).FileName.EndsWith(".vi2") == false);
+            // Any file not ending in ".vi2", in any letter case, is treated as an SD card file.
+            // Throws if the view is not a ObberaTabMeasurement.
+            vm.IsSDCardFile           = ((view as ObberaTabMeasurement).FileName.EndsWith(".vi2", StringComparison.OrdinalIgnoreCase) == false);
 
             ((ObberaTabMeasurement)view).BringIntoView();
        }
