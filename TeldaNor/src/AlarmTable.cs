@@ -25,13 +25,13 @@ namespace TeldaNor
         {
             string channelname = "";
 
-            DataColumn column = new DataColumn("ID", typeof(Int32));
-            Columns.Add(column);
+            DataColumn idColumn = new DataColumn("ID", typeof(Int32));
+            Columns.Add(idColumn);
 
-            DataColumn column1 = new DataColumn(Localize.GetText("DateTime"), typeof(DateTime)) {
+            DataColumn dateTimeColumn = new DataColumn(Localize.GetText("DateTime"), typeof(DateTime)) {
                 DateTimeMode = DataSetDateTime.Local
             };
-            Columns.Add(column1);
+            Columns.Add(dateTimeColumn);
 
             // Only the second assignment takes effect. The "Diff" text ends up in every difference
             // column caption.
@@ -44,19 +44,19 @@ namespace TeldaNor
                 string channelName = channel.Name;
                 try
                 {
-                    DataColumn column2 = new DataColumn();
-                    column2.Caption = String.Format("{0}[{1}]", channelName, channel.Unit.ToString());
-                    column2.DataType = typeof(double);
+                    DataColumn valueColumn = new DataColumn();
+                    valueColumn.Caption = String.Format("{0}[{1}]", channelName, channel.Unit.ToString());
+                    valueColumn.DataType = typeof(double);
                     // The 1-based index is appended to the column name, so two channels with the
                     // same name still get distinct names, e.g. "T[1]" and "T[2]".
-                    column2.ColumnName = channelName + "[" + (i + 1).ToString() + "]";
-                    Columns.Add(column2);
+                    valueColumn.ColumnName = channelName + "[" + (i + 1).ToString() + "]";
+                    Columns.Add(valueColumn);
                     
-                    DataColumn column3 = new DataColumn();
-                    column3.Caption = String.Format("{0}.{1}[{2}]", channelName, channelname, channel.Unit.ToString());
-                    column3.DataType = typeof(double);
-                    column3.ColumnName = column2.ColumnName + "(" + Localize.GetText("Diff") + ")";
-                    Columns.Add(column3);
+                    DataColumn diffColumn = new DataColumn();
+                    diffColumn.Caption = String.Format("{0}.{1}[{2}]", channelName, channelname, channel.Unit.ToString());
+                    diffColumn.DataType = typeof(double);
+                    diffColumn.ColumnName = valueColumn.ColumnName + "(" + Localize.GetText("Diff") + ")";
+                    Columns.Add(diffColumn);
                 
                 }
                 catch(DuplicateNameException ee)
