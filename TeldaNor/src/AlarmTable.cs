@@ -23,7 +23,7 @@ namespace TeldaNor
 
         private void GenerateDataTable(IMeasurement measurement)
         {
-            string channelname = "";
+            string diffCaption = "";
 
             DataColumn idColumn = new DataColumn("ID", typeof(Int32));
             Columns.Add(idColumn);
@@ -35,8 +35,8 @@ namespace TeldaNor
 
             // Only the second assignment takes effect. The "Diff" text ends up in every difference
             // column caption.
-            channelname = Localize.GetText("Value");
-            channelname = Localize.GetText("Diff");
+            diffCaption = Localize.GetText("Value");
+            diffCaption = Localize.GetText("Diff");
             for (int i = 0; i < measurement.NumberOfChannels; i++)
             {
                 
@@ -53,7 +53,7 @@ namespace TeldaNor
                     Columns.Add(valueColumn);
                     
                     DataColumn diffColumn = new DataColumn();
-                    diffColumn.Caption = String.Format("{0}.{1}[{2}]", channelName, channelname, channel.Unit.ToString());
+                    diffColumn.Caption = String.Format("{0}.{1}[{2}]", channelName, diffCaption, channel.Unit.ToString());
                     diffColumn.DataType = typeof(double);
                     diffColumn.ColumnName = valueColumn.ColumnName + "(" + Localize.GetText("Diff") + ")";
                     Columns.Add(diffColumn);
