@@ -53,14 +53,14 @@ namespace TeldaNor
 			// Load mode suspends notifications and index upkeep during the bulk row insert. It is
 			// ended by EndLoadData below.
 			BeginLoadData ();
-            DataColumn column = new DataColumn("ID", typeof(Int32));
-            Columns.Add(column);
+            DataColumn idColumn = new DataColumn("ID", typeof(Int32));
+            Columns.Add(idColumn);
 
-            DataColumn column1 = new DataColumn( Localize.GetText( "DateTime" ), typeof( DateTime ) )
+            DataColumn dateTimeColumn = new DataColumn( Localize.GetText( "DateTime" ), typeof( DateTime ) )
             {
 	            DateTimeMode = DataSetDateTime.Local
             };
-            Columns.Add(column1);
+            Columns.Add(dateTimeColumn);
 
 			// Seeded with the two fixed column names, so a channel named like them still gets a
 			// suffix.
@@ -73,13 +73,13 @@ namespace TeldaNor
                 string channelName = MakeUniqueColumnName(channel.Name, columnNameList);
                 try
                 {
-					DataColumn column2 = new DataColumn 
+					DataColumn channelColumn = new DataColumn 
 					{
 						Caption = channelName + " [" + channel.Unit.ToString () + "]",
 						DataType = typeof( double ),
 						ColumnName = channel.Unit + "$" + channelName + "$" + channel.Precision
 					};
-					Columns.Add(column2);
+					Columns.Add(channelColumn);
                 }
                 catch (DuplicateNameException ee)
                 {
