@@ -97,8 +97,6 @@ namespace TeldaNor
             var sw = new Stopwatch();
             sw.Start();
             DateTime[] dateArray = measurement.DateArray;
-            double[] measurementValueArray = measurement.MeasurementValueArray;
-            bool[] isNonNumericArray = measurement.IsNonNumericArray;
             var measurementValueArrays = measurement.MeasurementValueArrayAsDoubleArrays;
             for (int rowi = 0; rowi < rowscount; rowi++)
             {
