@@ -92,8 +92,7 @@ namespace TeldaNor
         public IMeasurand GetMeasurand(int row, int channelID)
         {
             Demand.That(row, "row").IsLessThan(ReturnNumberOfRows);
-            IMeasurand measurand = new FakeMeasurand();
-            return measurand;
+            return new FakeMeasurand();
         }
 
         /// <summary>
