@@ -17,8 +17,7 @@ namespace Obbera.Model
         public DataTable ProvideTableData()
         {
             // Each call returns a new, empty table named "Values", with no columns or rows.
-            DataTable tableOrders = new DataTable("Values");
-            return tableOrders;
+            return new DataTable("Values");
         }
         #endregion
     }
