@@ -101,8 +101,7 @@ namespace Obbera.Model
                         {
                             // The check tests type itself, so the decision is made at the first
                             // non-System base. Requires a public parameterless constructor.
-                            object o = Activator.CreateInstance(type);
-                            ModelBase model = (ModelBase)o;
+                            ModelBase model = (ModelBase)Activator.CreateInstance(type);
                             // A model whose Init returns false is discarded and not added.
                             if (!model.Init()) 
                                 break;
