@@ -173,8 +173,7 @@ namespace Obbera.Model
                     var rawutc = this._mProtocol.get_Date(0);
                     // The raw library date is given the kind matching IsUtc but is not converted,
                     // unlike DateArray, so it can differ from DateArray[0].
-                    var d = DateTime.SpecifyKind(rawutc, this._mProtocol.IsUtc ? DateTimeKind.Utc : DateTimeKind.Local);
-                    return d;
+                    return DateTime.SpecifyKind(rawutc, this._mProtocol.IsUtc ? DateTimeKind.Utc : DateTimeKind.Local);
                 }
                 else
                     throw new LoggerProtocolException("measurement seems to be empty");
@@ -204,8 +203,7 @@ namespace Obbera.Model
                     // Last row is NumRows - 1; the empty case is handled by the same check as
                     // StartTime.
                     var rawUtc = this._mProtocol.get_Date(this._mProtocol.NumRows - 1);
-                    var d = DateTime.SpecifyKind(rawUtc, this._mProtocol.IsUtc ? DateTimeKind.Utc : DateTimeKind.Local);
-                    return d;
+                    return DateTime.SpecifyKind(rawUtc, this._mProtocol.IsUtc ? DateTimeKind.Utc : DateTimeKind.Local);
                 }
                 else
                     throw new LoggerProtocolException("measurement seems to be empty");
@@ -386,10 +384,9 @@ namespace Obbera.Model
             // Copy relies on Select having marked the row range on the shared protocol first.
             if(this.Protocol.Select(from, to))
             {
-                Protocol p = this.Protocol.Copy() as Protocol;
                 // The copy is a new protocol; its channels are initialised here, so the caller
                 // does not need to do it.
-                ProtocolMeasurement pm = new ProtocolMeasurement(p);
+                ProtocolMeasurement pm = new ProtocolMeasurement(this.Protocol.Copy() as Protocol);
                 pm.InitChannels();
 
                 return pm;
