@@ -170,10 +170,10 @@ namespace Obbera.Model
                 // Empty protocols throw instead of reading row 0.
                 if (this._mProtocol.NumRows > 0)
                 {
-                    var rawutc = this._mProtocol.get_Date(0);
+                    var rawDate = this._mProtocol.get_Date(0);
                     // The raw library date is given the kind matching IsUtc but is not converted,
                     // unlike DateArray, so it can differ from DateArray[0].
-                    return DateTime.SpecifyKind(rawutc, this._mProtocol.IsUtc ? DateTimeKind.Utc : DateTimeKind.Local);
+                    return DateTime.SpecifyKind(rawDate, this._mProtocol.IsUtc ? DateTimeKind.Utc : DateTimeKind.Local);
                 }
                 else
                     throw new LoggerProtocolException("measurement seems to be empty");
@@ -202,8 +202,8 @@ namespace Obbera.Model
                 {
                     // Last row is NumRows - 1; the empty case is handled by the same check as
                     // StartTime.
-                    var rawUtc = this._mProtocol.get_Date(this._mProtocol.NumRows - 1);
-                    return DateTime.SpecifyKind(rawUtc, this._mProtocol.IsUtc ? DateTimeKind.Utc : DateTimeKind.Local);
+                    var rawDate = this._mProtocol.get_Date(this._mProtocol.NumRows - 1);
+                    return DateTime.SpecifyKind(rawDate, this._mProtocol.IsUtc ? DateTimeKind.Utc : DateTimeKind.Local);
                 }
                 else
                     throw new LoggerProtocolException("measurement seems to be empty");
