@@ -88,10 +88,10 @@ namespace Obbera.Model
             ProtocolMeasurement pm = (ProtocolMeasurement)measurement;
             
 
-            tcvi2fileClass model = new tcvi2fileClass();
+            tcvi2fileClass vi2File = new tcvi2fileClass();
 
             // The COM result of Add is only checked for null and then released.
-            object result = model.Add(pm.Protocol);
+            object result = vi2File.Add(pm.Protocol);
             if (result == null) throw new Exception("komich");
 
             if (Marshal.IsComObject(result)) Marshal.ReleaseComObject(result);
@@ -99,10 +99,10 @@ namespace Obbera.Model
 
             // The writer is released before the result is checked, so it is freed on failure as
             // well.
-            bool saveVi2Result = model.Save(fileName);
+            bool saveVi2Result = vi2File.Save(fileName);
 
-            if (Marshal.IsComObject(model)) Marshal.ReleaseComObject(model);
-            model = null;
+            if (Marshal.IsComObject(vi2File)) Marshal.ReleaseComObject(vi2File);
+            vi2File = null;
 
             if(!saveVi2Result)
             {
