@@ -70,7 +70,6 @@ namespace Obbera.Model
         public override void ExportTo(string fileName, IMeasurement measurement)
         {
             Demand.That(fileName, "fileName").IsNotNullOrEmpty();
-            Demand.That(measurement, "measurement").GetType().Equals(typeof(ProtocolMeasurement));
             // With no rows, a certificate failure reported by the protocol is raised as a
             // signature error before the generic no-data error.
             if (measurement.NumberOfRows == 0)
