@@ -266,12 +266,10 @@ namespace Obbera.Model
         private IMeasurement OpenFromSDCardFile(string fileName)
         {
             tc17cfile tc17cfile = null;
-            object result = null;
             try
             {
                 tc17cfile = new tc17cfileClass();
-                result = tc17cfile.Convert(fileName);
-                Protocol protocol = result as Protocol;
+                Protocol protocol = tc17cfile.Convert(fileName) as Protocol;
                 if (protocol != null)
                 {
                     ProtocolMeasurement protocolMeasurement = new ProtocolMeasurement(protocol);
