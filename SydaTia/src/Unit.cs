@@ -374,7 +374,7 @@ namespace SydaTia
 			if ( pOrdinal != 0 )
 				NValidate.Framework.Demand.That( pOrdinal, "pOrdinal" ).IsPositive();
 			// Invalid (99) is the result for any ordinal that is not registered.
-			var ret = Unit.mKnownIsoUnits[ (int)Unit.Invalid.Ordinal ];
+			var ret = Unit.mKnownIsoUnits[ Unit.Invalid.Ordinal ];
 			if ( mKnownIsoUnits.Keys.Contains( pOrdinal ) )
 			{
 				Logger.Debug("unit #" + pOrdinal + " found");
@@ -386,7 +386,7 @@ namespace SydaTia
 				// Invalid instead of throwing. For example, 209 shows "Unknown unit no. 209". A
 				// loop over many unknown ordinals shows one dialog each.
 				MessageBox.Show( "Unknown unit no. " + pOrdinal.ToString() );
-				ret = mKnownIsoUnits [ (int)Unit.Invalid.Ordinal ];
+				ret = mKnownIsoUnits [ Unit.Invalid.Ordinal ];
 			}
 			else
 			{
