@@ -351,7 +351,7 @@ namespace SydaTia
 				// Ordinals 0 and 99 fall through with an empty string and no log entry. Any other
 				// missing key returns the key itself, for example unit_150. Exceptions other than
 				// TranslationNotFoundException propagate.
-				if ( mOrdinal != 0 && mOrdinal != 99 ) // sonst meckerts bei jedem report-header über invalide units
+				if ( mOrdinal != 0 && mOrdinal != Unit.Invalid.Ordinal ) // sonst meckerts bei jedem report-header über invalide units
 				{
 					Logger.Error( "Unit " + mOrdinal + " was not translated" );
 					Logger.Error( Format.Exception( ee ) );
