@@ -230,7 +230,7 @@ namespace HAL_Logger
             retLoggerSettings.AlarmLEDActive = LoggerAlarmLED;
             retLoggerSettings.BatRemaining = this.BatRemaining;
             retLoggerSettings.BatRemainingInPercent = this.BatRemainingInPercent;
-            //Battery Support TSGUI 3940
+            //Battery Support
             if (retLoggerSettings.BatRemainingInPercent > 100)
                 retLoggerSettings.BatRemaining = retLoggerSettings.BatRemainingInPercent = 100;
             
@@ -247,7 +247,7 @@ namespace HAL_Logger
             }
             catch (NotImplementedException)
             {
-                //Display Support TSGUI 3948
+                //Display Support
                 retLoggerSettings.DisplayActive = false;
             }
            
@@ -276,7 +276,7 @@ namespace HAL_Logger
             }
             catch (NotSupportedException)
             {
-                //Scaling Support is optional TSGUI 3956
+                //Scaling Support is optional
             }
             retLoggerSettings.DeliveryAdress = this.DeliveryAdress;
             // This conditional assignment is overwritten unconditionally a few lines below.
