@@ -314,10 +314,10 @@ namespace HAL_Logger
             }
             else
                 _minInterval = 2;
-            List<int> chkInerval = new List<int>(2);
-            chkInerval.Add(_minInterval);
-            chkInerval.Add(_cmaxInterval);
-            retLoggerSettings.ChkInterval = chkInerval;
+            List<int> chkInterval = new List<int>(2);
+            chkInterval.Add(_minInterval);
+            chkInterval.Add(_cmaxInterval);
+            retLoggerSettings.ChkInterval = chkInterval;
             // Sockets are addressed from 1, while Toolbox columns and LoggerInfo channel units are
             // addressed from 0; that is why i-1 appears below.
             for (short i = 1; i <= CountChannels; i++)
@@ -680,9 +680,9 @@ namespace HAL_Logger
                 // The stop time is pushed to at least one interval after the start. It is then
                 // stored as a number of readings, span/Interval + 1, capped at capacity; for
                 // example a 3600 s span at 60 s gives 61 readings.
-                DateTime nextMinute = Prog.StartTime;
-                nextMinute += new TimeSpan(0, 0, this.Interval);
-                value = (value > nextMinute) ? value : nextMinute;
+                DateTime earliestStop = Prog.StartTime;
+                earliestStop += new TimeSpan(0, 0, this.Interval);
+                value = (value > earliestStop) ? value : earliestStop;
                 int differenceSeconds = Convert.ToInt32((value - Prog.StartTime).TotalSeconds);
                 int numberValuesToStore = Math.Min(differenceSeconds / Prog.Interval + 1, CapacityPerChannel(this.DeviceType, CountSwitchedOnChannels));
                 Prog.NrOfReadings = numberValuesToStore;
