@@ -272,7 +272,6 @@ namespace HAL_Logger
                 retLoggerSettings.ScaledNumDecimals = ScaledNumDecimals;
                 retLoggerSettings.IsSmallCurrentRange = IsSmallCurrentRange;
                 retLoggerSettings.SelectedUnitIndex = SelectedUnitIndex;
-                bool isScaled = IsScaled;
             }
             catch (NotSupportedException)
             {
@@ -586,8 +585,7 @@ namespace HAL_Logger
             if (FindChannel(channelName))
             {
                 int unitIndex = Toolbox.get_UnitId((short)(Socket.Number - 1));
-                Unit retUnit = Unit.KnownIsoUnits.ContainsKey(unitIndex) ? Unit.getUnitByOrdinal(unitIndex) : new DummyUnit(unitIndex);
-                return retUnit;
+                return Unit.KnownIsoUnits.ContainsKey(unitIndex) ? Unit.getUnitByOrdinal(unitIndex) : new DummyUnit(unitIndex);
             }
             throw new ChannelNotFoundException(channelName, DeviceType);
         }
