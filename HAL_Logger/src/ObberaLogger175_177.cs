@@ -963,8 +963,8 @@ namespace HAL_Logger
                 // largest value a 16-bit signed integer can hold.
                 if (DeviceType.Contains("177") && DeviceType.ToUpper().Contains("T3"))
                 {
-                    if (value > 32767)
-                        value = 32767;
+                    if (value > short.MaxValue)
+                        value = short.MaxValue;
                     Prog.Interval2 = value;
                 }
             }
