@@ -408,25 +408,25 @@ namespace HAL_Logger
         {
             get
             {
-                IList<ISettingsMeasurand> retIList = new List<ISettingsMeasurand>();
+                IList<ISettingsMeasurand> currentValues = new List<ISettingsMeasurand>();
                 if (Toolbox != null)
                     for (short i = 0; i < Toolbox.NumCols; i++)
                     {
-                        string unitName = Toolbox.get_LongName(i);
+                        string longName = Toolbox.get_LongName(i);
 
                         short unitId = Toolbox.get_UnitId(i);
                         Unit unit = Unit.KnownIsoUnits.ContainsKey(unitId) ? Unit.getUnitByOrdinal(unitId) : new DummyUnit(unitId);
-                        ISettingsChannel SettingsChannel = new SettingsChannel(unitName, typeof(double), unit, false, 0, 0);
+                        ISettingsChannel SettingsChannel = new SettingsChannel(longName, typeof(double), unit, false, 0, 0);
                         // Precision is stored as a negative decimal count; for example 2 decimals
                         // gives -2.
                         SettingsChannel.Precision = Toolbox.get_NumDecimals(i) * -1;
                         // Non-numeric columns are reported as NaN rather than read through
                         // get_Val.
                         IObberaDouble value = Toolbox.get_IsNonNumeric(i) ? new ObberaDouble(double.NaN) : new ObberaDouble(Toolbox.get_Val(i));
-                        retIList.Add(new Measurand(DateTime.Now, value, SettingsChannel));
+                        currentValues.Add(new Measurand(DateTime.Now, value, SettingsChannel));
                     }
 
-                return retIList;
+                return currentValues;
             }
         }
 
