@@ -1393,10 +1393,10 @@ namespace HAL_Logger
             {
                 // The start time is never earlier than one minute from now. Later values are kept
                 // as given, and earlier or past values are moved forward to now + 1 minute.
-                DateTime currentTimePlus30Seconds = DateTime.Now;
-                currentTimePlus30Seconds += new TimeSpan(0, 1, 0);
+                DateTime nowPlusOneMinute = DateTime.Now;
+                nowPlusOneMinute += new TimeSpan(0, 1, 0);
 
-                this.Prog.StartTime = value > currentTimePlus30Seconds ? value : currentTimePlus30Seconds;
+                this.Prog.StartTime = value > nowPlusOneMinute ? value : nowPlusOneMinute;
             }
         }
 
@@ -1415,9 +1415,9 @@ namespace HAL_Logger
             {
                 // The stop time is pushed to at least one interval after the start time, so the
                 // reading count below is never less than 2.
-                DateTime currentTimePlusOne = this.Prog.StartTime;
-                currentTimePlusOne = currentTimePlusOne.AddSeconds(this.Interval);
-                value = value > currentTimePlusOne ? value : currentTimePlusOne;
+                DateTime startPlusOneInterval = this.Prog.StartTime;
+                startPlusOneInterval = startPlusOneInterval.AddSeconds(this.Interval);
+                value = value > startPlusOneInterval ? value : startPlusOneInterval;
                 // Readings needed to reach the stop date, counting the start sample and capped at
                 // CapacityPerChannel. Example: start 10:00:00, stop 10:10:00, interval 60 s gives
                 // 600 / 60 + 1 = 11 readings. The division is integer, so a stop time between two
