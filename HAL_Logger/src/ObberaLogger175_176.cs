@@ -111,15 +111,15 @@ namespace HAL_Logger
                 // logger is set to Fahrenheit it is reported as 8, and the setter maps 8 back to
                 // 7. Because of this, TempUnit must be written before HumUnit for the read-back to
                 // match.
-                if (this.Conf.HumUnit == 7 && this.Conf.TempUnit == (short)Unit.DegreeFahrenheit.Ordinal)
-                    return 8;
+                if (this.Conf.HumUnit == Unit.DewPointC.Ordinal && this.Conf.TempUnit == (short)Unit.DegreeFahrenheit.Ordinal)
+                    return Unit.DewPointF.Ordinal;
                 return this.Conf.HumUnit;
             }
             set
             {
-                if (value == 8)
+                if (value == Unit.DewPointF.Ordinal)
                 {
-                    this.Conf.HumUnit = 7;
+                    this.Conf.HumUnit = (short)Unit.DewPointC.Ordinal;
                     return;
                 }
                 // A failed write, for example the narrowing cast or the device refusing the unit,
