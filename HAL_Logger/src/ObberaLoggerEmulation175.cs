@@ -134,27 +134,27 @@ namespace HAL_Logger
         {
             get
             {
-                IList<ISettingsMeasurand> listCurr = new List<ISettingsMeasurand>();
+                IList<ISettingsMeasurand> currentValues = new List<ISettingsMeasurand>();
                 if (null != this.Toolbox)
                 {
-                    for (short chain = 0; chain < this.Toolbox.NumCols; chain++)
+                    for (short channel = 0; channel < this.Toolbox.NumCols; channel++)
                     {
-                        string chainName = this.Toolbox.get_LongName(chain);
-                        short unitId = this.Toolbox.get_UnitId(chain);
+                        string channelName = this.Toolbox.get_LongName(channel);
+                        short unitId = this.Toolbox.get_UnitId(channel);
 
                         // Unit ids not in the ISO table are wrapped in a DummyUnit, so unknown
                         // units still produce a channel.
-                        Unit chainUnit = Unit.KnownIsoUnits.ContainsKey(unitId) ? Unit.getUnitByOrdinal(unitId) : new DummyUnit(unitId);
-                        ISettingsChannel channelInfo = new SettingsChannel(chainName, typeof(double), chainUnit, false, 0, 0);
+                        Unit channelUnit = Unit.KnownIsoUnits.ContainsKey(unitId) ? Unit.getUnitByOrdinal(unitId) : new DummyUnit(unitId);
+                        ISettingsChannel channelInfo = new SettingsChannel(channelName, typeof(double), channelUnit, false, 0, 0);
                         // Precision is negated, so 2 decimals becomes -2.
-                        channelInfo.Precision = (this.Toolbox.get_NumDecimals(chain) * -1);
+                        channelInfo.Precision = (this.Toolbox.get_NumDecimals(channel) * -1);
                         // Non-numeric columns report NaN instead of a value.
-                        object chainValue = this.Toolbox.get_IsNonNumeric(chain) ? new ObberaDouble(double.NaN) : new ObberaDouble(this.Toolbox.get_Val(chain));
+                        object channelValue = this.Toolbox.get_IsNonNumeric(channel) ? new ObberaDouble(double.NaN) : new ObberaDouble(this.Toolbox.get_Val(channel));
 
-                        listCurr.Add(new Measurand(DateTime.Now, chainValue, channelInfo));
+                        currentValues.Add(new Measurand(DateTime.Now, channelValue, channelInfo));
                     }
                 }
-                return listCurr;
+                return currentValues;
             }
         }
 
@@ -1415,26 +1415,26 @@ namespace HAL_Logger
 
                 bool cpIsInItemsCollection = false;
 
-                List<string> CP = LoggerInfo.GetChannelProbes(DeviceType, channelNum - 1);
-                for (int index = 0; index < CP.Count; index++)
+                List<string> channelProbes = LoggerInfo.GetChannelProbes(DeviceType, channelNum - 1);
+                for (int index = 0; index < channelProbes.Count; index++)
                 {
-                    channelSettings.ProbeType.Add(CP[index]);
+                    channelSettings.ProbeType.Add(channelProbes[index]);
                     // The threshold range is recomputed for every probe. It depends only on the
                     // device type and channel, so the result is the same each time.
                     SetChannelThresholdMinMax(channelSettings, channelNum);
 
-                    if (CP[index].Equals(currentProbetyp))
+                    if (channelProbes[index].Equals(currentProbetyp))
                     {
-                        channelSettings.ActiveProbeType = CP[index];
+                        channelSettings.ActiveProbeType = channelProbes[index];
                         cpIsInItemsCollection = true;
                     }
                 }
 
                 // When the stored probe is not in the list, the last probe is chosen. Below, the
                 // last probe counts as "inactive" whenever there is more than one probe.
-                if (cpIsInItemsCollection == false && CP.Count > 0)
+                if (cpIsInItemsCollection == false && channelProbes.Count > 0)
                 {
-                    channelSettings.ActiveProbeType = CP[CP.Count - 1];
+                    channelSettings.ActiveProbeType = channelProbes[channelProbes.Count - 1];
                 }
 
                 // With exactly one probe the channel is always active. With none it is inactive,
@@ -1458,7 +1458,7 @@ namespace HAL_Logger
                 {
                     channelSettings.Active = true;
                     // The limits are stored scaled, see StoreConfigurationDataToLogger.
-                    double factor = Math.Pow(10, CP.IndexOf(currentProbetyp) < 1 ? settingInfo.ScaledNumDecimals : settingInfo.ScaledNumDecimals - 2.0);
+                    double factor = Math.Pow(10, channelProbes.IndexOf(currentProbetyp) < 1 ? settingInfo.ScaledNumDecimals : settingInfo.ScaledNumDecimals - 2.0);
                     channelSettings.LowerThreshold = (float)(channelSettings.LowerThreshold / factor);
                     channelSettings.UpperThreshold = (float)(channelSettings.UpperThreshold / factor);
                 }
@@ -1792,16 +1792,16 @@ namespace HAL_Logger
                     // When the active probe is the first in the list (index 0) or is not in the
                     // list (-1), the factor is 10^ScaledNumDecimals instead, so 1.5 with 3
                     // decimals becomes 1500.
-                    double maxSep = Math.Pow(10, settings.ScaledNumDecimals - 2.0);
-                    double maxEINS = Math.Pow(10, settings.ScaledNumDecimals);
+                    double factor = Math.Pow(10, settings.ScaledNumDecimals - 2.0);
+                    double firstProbeFactor = Math.Pow(10, settings.ScaledNumDecimals);
 
                     if (ldc.Channels[i].ProbeType.IndexOf(ldc.Channels[i].ActiveProbeType) < 1)
                     {
-                        maxSep = maxEINS;
+                        factor = firstProbeFactor;
                     }
 
-                    _socketColl[i].LowerLimit = (float)(ldc.Channels[i].LowerThreshold * maxSep);
-                    _socketColl[i].UpperLimit = (float)(ldc.Channels[i].UpperThreshold * maxSep);
+                    _socketColl[i].LowerLimit = (float)(ldc.Channels[i].LowerThreshold * factor);
+                    _socketColl[i].UpperLimit = (float)(ldc.Channels[i].UpperThreshold * factor);
                     _socketColl[i].ScaledNumDecimals = ldc.ScaledNumDecimals;
                     _socketColl[i].ScaledUnitId = ldc.SelectedUnitIndex;
                     _socketColl[i].ScalingOffset = ldc.ScalingLowValue;
