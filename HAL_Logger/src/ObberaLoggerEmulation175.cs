@@ -1301,7 +1301,6 @@ namespace HAL_Logger
                 settingInfo.ScaledNumDecimals = this.ScaledNumDecimals;
                 settingInfo.IsSmallCurrentRange = this.IsSmallCurrentRange;
                 settingInfo.SelectedUnitIndex = this.SelectedUnitIndex;
-                bool val = this.IsScaled;
             }
             catch (NotSupportedException)
             {
@@ -1350,7 +1349,6 @@ namespace HAL_Logger
                 channelSettings.LowerThreshold = get_LowerLimit((short)(channelNum - 1));
                 channelSettings.UpperThreshold = get_UpperLimit((short)(channelNum - 1));
 
-                Convert.ToInt16(channelNum - 1);
                 string unit = LoggerInfo.GetChannelUnit(settingInfo.DeviceType, channelNum - 1);
                 // scaled channels
                 if (settingInfo.DeviceType.Contains("Obbera 175-S"))
