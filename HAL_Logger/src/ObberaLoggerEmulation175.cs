@@ -1153,7 +1153,7 @@ namespace HAL_Logger
                 // The stop date is the start plus (readings - 1) × interval seconds. For example,
                 // 10 readings every 60 s end 540 s after the start. A result of 0 is bumped to 1
                 // s, so the stop is never equal to the start.
-                int delta = (int)(_prog.Interval * (_prog.NrOfReadings-1));
+                int delta = _prog.Interval * (_prog.NrOfReadings-1);
                 delta = (delta == 0) ? 1 : delta;
                 stopDate = _prog.StartTime.AddSeconds(delta);
                 return stopDate;
@@ -1731,7 +1731,7 @@ namespace HAL_Logger
 
         public override void StoreConfigurationDataToLogger(LoggerSettingsBase settings)
         {
-            LoggerSettingsBase ldc = settings as LoggerSettingsBase;
+            LoggerSettingsBase ldc = settings;
 
             this.LoggerAlarmLED = ldc.AlarmLEDActive;
             this.DeviceName = ldc.DeviceName;
