@@ -949,15 +949,12 @@ namespace HAL_Logger
         #region ST Methoden
         public List<string> get_Channels()
         {
-            List<string> retValue = new List<string>() { _socketColl[0].Name, _socketColl[1].Name, _socketColl[2].Name, _socketColl[3].Name, _socketColl[4].Name };
-            return retValue;
+            return new List<string>() { _socketColl[0].Name, _socketColl[1].Name, _socketColl[2].Name, _socketColl[3].Name, _socketColl[4].Name };
         }
 
         public string get_CurrentProbeType(int channelIndex)
         {
-            string Value = string.Empty;
-            Value = _socketColl[channelIndex].CurrentProbe;
-            return Value;
+            return _socketColl[channelIndex].CurrentProbe;
         }
 
         internal string ChannelName(int channelIndex)
@@ -1119,8 +1116,7 @@ namespace HAL_Logger
                 // matched the name. A null Toolbox throws here.
                 int socketIndex = Array.FindIndex(_socketColl, s => s.Name == channelName);
                 int unitIndex = Toolbox.get_UnitId((short)(_socketColl[socketIndex].Number - 1));
-                Unit chainUnit = Unit.KnownIsoUnits.ContainsKey(unitIndex) ? Unit.getUnitByOrdinal(unitIndex) : new DummyUnit(unitIndex);
-                return chainUnit;
+                return Unit.KnownIsoUnits.ContainsKey(unitIndex) ? Unit.getUnitByOrdinal(unitIndex) : new DummyUnit(unitIndex);
             }
             else
             {
@@ -1149,14 +1145,12 @@ namespace HAL_Logger
 		{
 			get
 			{
-                DateTime stopDate;
                 // The stop date is the start plus (readings - 1) × interval seconds. For example,
                 // 10 readings every 60 s end 540 s after the start. A result of 0 is bumped to 1
                 // s, so the stop is never equal to the start.
                 int delta = _prog.Interval * (_prog.NrOfReadings-1);
                 delta = (delta == 0) ? 1 : delta;
-                stopDate = _prog.StartTime.AddSeconds(delta);
-                return stopDate;
+                return _prog.StartTime.AddSeconds(delta);
 			}
 			set
 			{
@@ -1221,8 +1215,7 @@ namespace HAL_Logger
 
 		public List<string> GetProbeTypes(int channelIndex)
 		{
-            List<string> probes = LoggerInfo.GetChannelProbes(this.DeviceType, channelIndex);
-			return probes;
+            return LoggerInfo.GetChannelProbes(this.DeviceType, channelIndex);
 		}
 
 		public override LoggerSettingsBase ReadConfigurationDataFromLogger()
