@@ -913,9 +913,9 @@ namespace HAL_Logger
                 if (DeviceType.Contains("177") && DeviceType.ToUpper().Contains("T3"))
                 {
                     // The value is capped at 32767, the largest short value.
-                    if (value > 32767)
+                    if (value > short.MaxValue)
                     {
-                        value = 32767;
+                        value = short.MaxValue;
                     }
                     _prog.Interval2 = value;
                 }
