@@ -666,12 +666,10 @@ namespace HAL_Logger
         {
             get
             {
-                DateTime stopDateTime ;
                 int stepDuration = (Prog.Interval * (Prog.NrOfReadings - 1));
                 stepDuration = (stepDuration == 0) ? 1 : stepDuration;
-                stopDateTime = Prog.StartTime.AddSeconds(stepDuration);
                 
-                return stopDateTime;
+                return Prog.StartTime.AddSeconds(stepDuration);
             }
             set
             {
@@ -976,8 +974,7 @@ namespace HAL_Logger
         {
             if (DataRecoveryEvent != null)
             {
-                EventArgs args = new EventArgs();
-                DataRecoveryEvent(this, args);
+                DataRecoveryEvent(this, new EventArgs());
             }
         }
         
