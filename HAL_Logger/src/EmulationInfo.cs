@@ -246,16 +246,16 @@ namespace HAL_Logger
         switch(pLogger)
         {
             case "174":
-                MaxNumberOfLogs = (int)3900;
+                MaxNumberOfLogs = 3900;
                 break;
             case "174t":
             case "174h":
             case "174th":
-                MaxNumberOfLogs = (int)16000;
+                MaxNumberOfLogs = 16000;
                 break;
             case "Obbera 175-S1":
             case "Obbera 175-S2":
-                MaxNumberOfLogs = (int)16003;
+                MaxNumberOfLogs = 16003;
                 break;
             case "Obbera 175-H1":
             case "Obbera 175-H2":
@@ -266,11 +266,11 @@ namespace HAL_Logger
                 // With 2 or 3 active channels these models share 8001. With 0 or 4 or more, the
                 // result is 400000.
                 if(numActiveChannels == 1)
-                    MaxNumberOfLogs = (int)16003;
+                    MaxNumberOfLogs = 16003;
                 else if(numActiveChannels == 2)
-                    MaxNumberOfLogs = (int)8001;
+                    MaxNumberOfLogs = 8001;
                 else if(numActiveChannels == 3)
-                    MaxNumberOfLogs = (int)8001;
+                    MaxNumberOfLogs = 8001;
                 break;
             case "obbera 175 H1 2010":
             case "obbera 175 T1 2010":
@@ -279,9 +279,9 @@ namespace HAL_Logger
                 // Only 1 or 2 channels are listed; 1044480 / 2 = 522240. With 3 or more channels,
                 // or none, the result is 400000.
                 if(numActiveChannels == 1)
-                    MaxNumberOfLogs = (int)1044480;
+                    MaxNumberOfLogs = 1044480;
                 else if(numActiveChannels == 2)
-                    MaxNumberOfLogs = (int)522240;
+                    MaxNumberOfLogs = 522240;
                 break;
             case "obbera 176 P1":
             case "obbera 176 H1":
@@ -294,15 +294,15 @@ namespace HAL_Logger
                 // / 4 = 523264. Three channels use 686784. Zero channels, or five or more, give
                 // 408800.
                 if(numActiveChannels == 1)
-                    MaxNumberOfLogs = (int)2093056;
+                    MaxNumberOfLogs = 2093056;
                 else if(numActiveChannels == 2)
-                    MaxNumberOfLogs = (int)1046528;
+                    MaxNumberOfLogs = 1046528;
                 else if(numActiveChannels == 3)
-                    MaxNumberOfLogs = (int)686784;
+                    MaxNumberOfLogs = 686784;
                 else if(numActiveChannels == 4)
-                    MaxNumberOfLogs = (int)523264;
+                    MaxNumberOfLogs = 523264;
                 else
-                    MaxNumberOfLogs = (int)408800;
+                    MaxNumberOfLogs = 408800;
                 break;
             case "Obbera 177-T1":
             case "Obbera 177-T2":
@@ -312,16 +312,16 @@ namespace HAL_Logger
                 // Each value is 48771 divided by the channel count, rounded down: 48771 / 3 =
                 // 16257 and 48771 / 4 = 12192. Zero channels, or five or more, give 400000.
                 if(numActiveChannels == 1)
-                    MaxNumberOfLogs = (int)48771;
+                    MaxNumberOfLogs = 48771;
                 else if(numActiveChannels == 2)
-                    MaxNumberOfLogs = (int)24385;
+                    MaxNumberOfLogs = 24385;
                 else if(numActiveChannels == 3)
-                    MaxNumberOfLogs = (int)16257;
+                    MaxNumberOfLogs = 16257;
                 else if(numActiveChannels == 4)
-                    MaxNumberOfLogs = (int)12192;
+                    MaxNumberOfLogs = 12192;
                 break;
             default:
-                MaxNumberOfLogs = (int)400000;
+                MaxNumberOfLogs = 400000;
                 break;
         }
         return MaxNumberOfLogs;
