@@ -216,8 +216,7 @@ namespace HAL_Logger
               System.Xml.Serialization.XmlSerializer reader = new System.Xml.Serialization.XmlSerializer(typeof(EmulationInfoStruct));
               using(System.IO.TextReader textReader = new StreamReader(HAL_Logger.Emulation.EmulationFileName))
               {
-                  object retval = reader.Deserialize(textReader);
-                  return retval;
+                  return reader.Deserialize(textReader);
               }
           }
           catch(Exception e)
