@@ -128,11 +128,11 @@ namespace Obbera.Model
             // set.
             get
             {
-                return ((ModelLoggerBase)CurrentLogger).DeviceName;
+                return CurrentLogger.DeviceName;
             }
             set
             {
-                ((ModelLoggerBase)CurrentLogger).DeviceName = value;
+                CurrentLogger.DeviceName = value;
             }
         }
         /// <summary>
@@ -142,7 +142,7 @@ namespace Obbera.Model
         {
             get
             {
-                return ((ModelLoggerBase)CurrentLogger).DeviceType;
+                return CurrentLogger.DeviceType;
             }
         }
 
@@ -151,7 +151,7 @@ namespace Obbera.Model
         {
             get
             {
-                return ((ModelLoggerBase)CurrentLogger).DeviceFamilyType;
+                return CurrentLogger.DeviceFamilyType;
             }
         }
 
@@ -163,8 +163,8 @@ namespace Obbera.Model
             get
             {
                 // A type "T" and name "N" give "T - N".
-                return ((ModelLoggerBase)CurrentLogger).DeviceType +
-                    " - " + ((ModelLoggerBase)CurrentLogger).DeviceName;
+                return CurrentLogger.DeviceType +
+                    " - " + CurrentLogger.DeviceName;
             }
         }
 
