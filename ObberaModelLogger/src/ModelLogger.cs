@@ -284,14 +284,14 @@ namespace Obbera.Model
         /// <returns>time stamps of the protocols</returns>
         public System.Collections.Generic.List<System.DateTime> GetTimeStamps()
         {
-            List<DateTime> a = new List<DateTime>();
+            List<DateTime> timeStamps = new List<DateTime>();
             // Only the 175/176 model provides time stamps. For any other logger the result is an
             // empty list.
             var cur = this.CurrentLogger as ModelLogger175_176;
             if(cur != null){
                 return cur.GetTimeStamps();
             }
-            return a;
+            return timeStamps;
         }
 
         public void ClearMem()
