@@ -346,9 +346,9 @@ namespace Obbera.Model
         /// </summary>
         public override int GetNumberOfProtocols()
         {
-            var temp = this.HALLogger as ObberaLogger175_176;
-            if(temp != null)
-            return temp.NumTimeStamps;
+            var logger175_176 = this.HALLogger as ObberaLogger175_176;
+            if(logger175_176 != null)
+            return logger175_176.NumTimeStamps;
             return base.GetNumberOfProtocols();
         }
 
@@ -358,9 +358,9 @@ namespace Obbera.Model
         public List<DateTime> GetTimeStamps()
         {
             var timeStampsList = new List<DateTime>();
-            var temp = this.HALLogger as ObberaLogger175_176;
-            if (temp != null)
-            return temp.GetTimeStamps();
+            var logger175_176 = this.HALLogger as ObberaLogger175_176;
+            if (logger175_176 != null)
+            return logger175_176.GetTimeStamps();
             return timeStampsList;
         }
     }
