@@ -168,7 +168,7 @@ namespace Obbera.Model
             {
                 LoggerBatIsChangedException e = new LoggerBatIsChangedException("LoggerBatIsChanged",true);
                 e.TempRangeList = HALLogger.TempRanges();
-                e.SetBatteryChangedDateAndTempRange = (a, b) => { HALLogger.SetTempRange(a, b); };
+                e.SetBatteryChangedDateAndTempRange = (tempRange, changeDate) => { HALLogger.SetTempRange(tempRange, changeDate); };
                 // Set before throwing, so the next read goes on to the device even if the battery
                 // flag is still reported.
                 _BatChangedWarningShown = true;
