@@ -220,7 +220,7 @@ namespace Obbera.Model
         /// <summary>
         /// Celsius maps to 1 and Fahrenheit to 0. Any other unit throws ArgumentException.
         /// </summary>
-        internal int SetTemperatureUnit(Unit temperatureUnit)
+        internal int GetTemperatureUnitCode(Unit temperatureUnit)
         {
             if (temperatureUnit == Unit.DegreeCelsius)
             {

@@ -66,7 +66,7 @@ namespace Obbera.Model
         /// Maps the unit to the device code: Celsius gives 1 and Fahrenheit gives 0. Any other unit
         /// throws.
         /// </summary>
-        internal int SetTemperatureUnit(Unit temperatureUnit)
+        internal int GetTemperatureUnitCode(Unit temperatureUnit)
         {
             if (temperatureUnit == Unit.DegreeCelsius)
             {

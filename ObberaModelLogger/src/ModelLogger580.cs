@@ -64,7 +64,7 @@ namespace Obbera.Model
             this.HALLogger.Disconnect();
         }
 
-        internal int SetTemperatureUnit(Unit temperatureUnit)
+        internal int GetTemperatureUnitCode(Unit temperatureUnit)
         {
             if (temperatureUnit == Unit.DegreeCelsius)
             {
