@@ -182,9 +182,9 @@ namespace Obbera.Page.HomePage
             private DoubleAnimation heightAnimation = new DoubleAnimation();
             private DoubleAnimation opacityAnimation = new DoubleAnimation();
 
-            internal PreviewAnimation(Viewbox frame, Grid grid)
+            internal PreviewAnimation(Viewbox viewbox, Grid grid)
             {
-                AnimatedViewbox = frame;
+                AnimatedViewbox = viewbox;
                 ContainerGrid = grid;
             }
 
