@@ -25,8 +25,8 @@ namespace Obbera.Page.HomePage
             // fails when the image loads.
             if (ContextInfo.GetInstance().IsConnected)
             {
-                string logger = ContextInfo.GetInstance().DeviceType;
-                ImageLogger.Source = new BitmapImage(new Uri("pack://application:,,,/ObberaModelLogger;component/Resources/" + logger + ".png"));
+                string deviceType = ContextInfo.GetInstance().DeviceType;
+                ImageLogger.Source = new BitmapImage(new Uri("pack://application:,,,/ObberaModelLogger;component/Resources/" + deviceType + ".png"));
             }
             else
             {
@@ -48,8 +48,8 @@ namespace Obbera.Page.HomePage
         {
             if (ContextInfo.GetInstance().IsConnected)
             {
-                string logger = ContextInfo.GetInstance().DeviceType;
-                ImageLogger.Source = new BitmapImage(new Uri("pack://application:,,,/ObberaModelLogger;component/Resources/" + logger + ".png"));
+                string deviceType = ContextInfo.GetInstance().DeviceType;
+                ImageLogger.Source = new BitmapImage(new Uri("pack://application:,,,/ObberaModelLogger;component/Resources/" + deviceType + ".png"));
             }
             else
             {
