@@ -36,7 +36,7 @@ namespace Obbera.Page.HomePage
             if (!DeviceModelChangedEventRegistered)
             {
                 DeviceModelChangedEventRegistered = true;
-                ContextInfo.GetInstance().DeviceModelChangedEvent += new System.EventHandler<System.EventArgs>(ComSoftMain_DeviceModelChangedEvent);
+                ContextInfo.GetInstance().DeviceModelChangedEvent += new System.EventHandler<System.EventArgs>(ContextInfo_DeviceModelChangedEvent);
             }
         }
 
@@ -44,7 +44,7 @@ namespace Obbera.Page.HomePage
         /// Refreshes the picture whenever the device model changes; the disconnected fallback here
         /// differs from the one used in the constructor.
         /// </summary>
-        private void ComSoftMain_DeviceModelChangedEvent(object sender, EventArgs e)
+        private void ContextInfo_DeviceModelChangedEvent(object sender, EventArgs e)
         {
             if (ContextInfo.GetInstance().IsConnected)
             {
