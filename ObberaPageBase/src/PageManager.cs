@@ -122,8 +122,7 @@ namespace Obbera.Page
             Demand.That(frame, "frame").IsNotNull();
             Demand.That(pageType, "pageType").IsNotNull();
 
-            object o = Activator.CreateInstance(pageType);
-            WeltaVia p = (WeltaVia)o;
+            WeltaVia p = (WeltaVia)Activator.CreateInstance(pageType);
             p.LocalizeControls();
             p.AllModels = models;
 
@@ -162,8 +161,7 @@ namespace Obbera.Page
 
             Logger.Error(Format.Exception(ex));
 
-            string msg = Format.Exception(ex);
-            MessageBox.Show(msg, "Exc");
+            MessageBox.Show(Format.Exception(ex), "Exc");
         }
                 
 
