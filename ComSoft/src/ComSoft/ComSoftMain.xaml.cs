@@ -216,8 +216,7 @@ namespace Obbera.ComSoft
                 var deviceTypeName = ContextInfo.DeviceType;
                 // The image resource is named after the unmodified DeviceType, not the shortened
                 // label text.
-                var uri = new Uri("pack://application:,,,/ObberaModelLogger;component/Resources/" + deviceTypeName + ".png");
-                TaskBar.DeviceImage.Source = new BitmapImage(uri);
+                TaskBar.DeviceImage.Source = new BitmapImage(new Uri("pack://application:,,,/ObberaModelLogger;component/Resources/" + deviceTypeName + ".png"));
                 TaskBar.DeviceImage.Visibility = Visibility.Visible;
 
             }
@@ -302,8 +301,7 @@ namespace Obbera.ComSoft
                 _ScaleFactorY = 0.5;
             }
 
-            ScaleTransform scaleTransform = new ScaleTransform(_ScaleFactorX, _ScaleFactorY, 0, 0);
-            this.LayoutTransform = scaleTransform;
+            this.LayoutTransform = new ScaleTransform(_ScaleFactorX, _ScaleFactorY, 0, 0);
         }
         /// <summary>
         /// Narrows the task bar and side buttons for languages with longer labels; only X changes.
@@ -344,8 +342,7 @@ namespace Obbera.ComSoft
         /// </summary>
         private Matrix CalculateDpiFactors()
         {
-            var window = System.Windows.Application.Current.MainWindow;
-            PresentationSource source = PresentationSource.FromVisual(window);
+            PresentationSource source = PresentationSource.FromVisual(System.Windows.Application.Current.MainWindow);
             Matrix matrix = source.CompositionTarget.TransformToDevice;
             _MonitorDpiWidthFactor = matrix.M11;
             _MonitorDpiHeightFactor = matrix.M22;
