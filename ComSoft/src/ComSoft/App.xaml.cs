@@ -80,8 +80,7 @@ namespace Obbera.ComSoft
             catch (Exception e)
             {
 
-                string strErrorMessage = "Cause:\n" + e.Message + "\n" + e.Data + "\n\n" + e.StackTrace;
-                Logger.ErrorFormat(strErrorMessage);
+                Logger.ErrorFormat("Cause:\n" + e.Message + "\n" + e.Data + "\n\n" + e.StackTrace);
                 MessageBox.Show(Localize.GetText("UnknownError"));
             }
             // Subscribed last, so failures inside this constructor go to the catch blocks above
