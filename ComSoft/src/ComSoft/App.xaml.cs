@@ -29,7 +29,7 @@ namespace Obbera.ComSoft
                 //so it can load again the log4net config
                 Logger = LogManager.GetLogger(this.GetType().FullName);
                 log4net.Config.XmlConfigurator.Configure();
-                ILog Logger1 = LogManager.GetLogger(this.GetType().FullName);
+                ILog configuredLogger = LogManager.GetLogger(this.GetType().FullName);
                 try
                 {
                     Base.ProgramInfo.CurrentVersion = CurrentVersion.CSBASIC;
@@ -47,12 +47,12 @@ namespace Obbera.ComSoft
                         System.Globalization.CultureInfo uicult = new System.Globalization.CultureInfo(System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName);
                         if (!Base.Localize.GetAllLanguages().Contains(uicult))
                         {
-                            Logger1.Warn("Cannot find UICulture from configuration. Using en as default instead", ex);
+                            configuredLogger.Warn("Cannot find UICulture from configuration. Using en as default instead", ex);
                             System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en");
                         }
                         else
                         {
-                            Logger1.Warn("Cannot find UICulture from configuration. Using current UICulture as default instead", ex);
+                            configuredLogger.Warn("Cannot find UICulture from configuration. Using current UICulture as default instead", ex);
                             System.Threading.Thread.CurrentThread.CurrentUICulture = uicult;
                         }
                     }
@@ -61,7 +61,7 @@ namespace Obbera.ComSoft
                 }
                 catch (Exception ex)
                 {
-                    Logger1.Error(Format.Exception(ex));
+                    configuredLogger.Error(Format.Exception(ex));
                     // In try-only mode a startup failure ends the process with exit code 1 instead
                     // of rethrowing to the outer handler, which would show a message box.
                     if (ProgrammConfigManager.IsTryOnly)
