@@ -198,21 +198,21 @@ namespace Obbera.Page
                 }
                 if (c > 1) //Channel columns incl. Mean column
                 {
-                    string texte = "{0:n1}";
+                    string format = "{0:n1}";
                     // Only Channel1Precision is read, so every channel column gets the same number
                     // of decimals: one by default, two below -1, three below -2 (for example -3
                     // gives "{0:n3}").
                     if (data.Channel1Precision < -1)
                     {
-                        texte = "{0:n2}";
+                        format = "{0:n2}";
                     }
                     if (data.Channel1Precision < -2)
                     {
-                        texte = "{0:n3}";
+                        format = "{0:n3}";
                     }
                     // The cell binds to the calculated field rather than the raw column, so the
                     // NaN replacement applies to what is printed.
-                    xrTable1.Rows[0].Cells[c].DataBindings.Add("Text", null, "cf" + index, texte);
+                    xrTable1.Rows[0].Cells[c].DataBindings.Add("Text", null, "cf" + index, format);
                     xrTable1.Rows[0].Cells[c].TextAlignment = TextAlignment.MiddleRight;
                 }
             }
