@@ -114,10 +114,10 @@ namespace Obbera.Page
             // Each diff cell gets the colour handler once here. Each call to DoEvents adds another
             // subscription to the same cells.
             InitializeComponent();
-            ((XRTableCell)this.cellChannel1Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            ((XRTableCell)this.cellChannel2Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            ((XRTableCell)this.cellChannel3Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            ((XRTableCell)this.cellChannel4Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel1Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel2Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel3Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel4Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
         }
 
         /// <summary>Report data.</summary>
@@ -130,10 +130,10 @@ namespace Obbera.Page
         /// </summary>
         public void DoEvents()
         {
-            ((XRTableCell)this.cellChannel1Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            ((XRTableCell)this.cellChannel2Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            ((XRTableCell)this.cellChannel3Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            ((XRTableCell)this.cellChannel4Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel1Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel2Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel3Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel4Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
         }
 
 
@@ -373,7 +373,7 @@ namespace Obbera.Page
                 #endregion
             }
             // This guards the empty-record case, where the detail row has no cells to resize.
-            if (((XRTableRow)xrTable1.Rows[0]).Cells.Count > 0)
+            if (xrTable1.Rows[0].Cells.Count > 0)
             {
                 // Twenty units move from the id column to the date/time column, so the row's total
                 // width stays the same. Header cells below get the same shift so the columns stay
@@ -490,10 +490,10 @@ namespace Obbera.Page
 			if (disposing && (components != null))
             {
                 components.Dispose();
-                ((XRTableCell)this.cellChannel1Diff).TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                ((XRTableCell)this.cellChannel2Diff).TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                ((XRTableCell)this.cellChannel3Diff).TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                ((XRTableCell)this.cellChannel4Diff).TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
+                this.cellChannel1Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
+                this.cellChannel2Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
+                this.cellChannel3Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
+                this.cellChannel4Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
             }
             base.Dispose(disposing);
         }
