@@ -114,10 +114,10 @@ namespace Obbera.Page
             // Each diff cell gets the colour handler once here. Each call to DoEvents adds another
             // subscription to the same cells.
             InitializeComponent();
-            this.cellChannel1Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            this.cellChannel2Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            this.cellChannel3Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            this.cellChannel4Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel1Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel2Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel3Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel4Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
         }
 
         /// <summary>Report data.</summary>
@@ -130,10 +130,10 @@ namespace Obbera.Page
         /// </summary>
         public void DoEvents()
         {
-            this.cellChannel1Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            this.cellChannel2Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            this.cellChannel3Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            this.cellChannel4Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel1Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel2Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel3Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel4Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
         }
 
 
@@ -142,7 +142,7 @@ namespace Obbera.Page
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void cellChannel1Value_TextChanged(object sender, EventArgs e)
+        private void cellChannelDiff_TextChanged(object sender, EventArgs e)
         {
             // Parsed values above zero print red, zero and below print blue, and text that is not
             // a number prints black.
@@ -490,10 +490,10 @@ namespace Obbera.Page
 			if (disposing && (components != null))
             {
                 components.Dispose();
-                this.cellChannel1Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                this.cellChannel2Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                this.cellChannel3Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                this.cellChannel4Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
+                this.cellChannel1Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
+                this.cellChannel2Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
+                this.cellChannel3Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
+                this.cellChannel4Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
             }
             base.Dispose(disposing);
         }
