@@ -111,7 +111,7 @@ namespace Obbera.Page
         /// DevExpress Alarm report.
         /// </summary>
         public ReportAlarm() {
-            // Each diff cell gets the colour handler once here. Each call to DoEvents adds another
+            // Each diff cell gets the colour handler once here. Each call to AttachDiffColorHandlers adds another
             // subscription to the same cells.
             InitializeComponent();
             this.cellChannel1Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
@@ -128,7 +128,7 @@ namespace Obbera.Page
         /// <summary>
         /// TableCell. Event TextChanged for color.
         /// </summary>
-        public void DoEvents()
+        public void AttachDiffColorHandlers()
         {
             this.cellChannel1Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
             this.cellChannel2Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
