@@ -352,21 +352,21 @@ namespace Obbera.Page
                         if (i % 2 == 1)
                         {
                             // rot über grenzwert
-                            FormattingRule formattingRuleFB0 = new FormattingRule();
-                            this.FormattingRuleSheet.Add(formattingRuleFB0);
-                            formattingRuleFB0.DataSource = this.DataSource;
-                            formattingRuleFB0.DataMember = this.DataMember;
-                            formattingRuleFB0.Condition = "[cf" + j + "] >= 0.0";
-                            formattingRuleFB0.Formatting.ForeColor = System.Drawing.Color.IndianRed;
-                            xrTable1.Rows[0].Cells[i].FormattingRules.Add(formattingRuleFB0);
+                            FormattingRule formattingRuleAboveLimit = new FormattingRule();
+                            this.FormattingRuleSheet.Add(formattingRuleAboveLimit);
+                            formattingRuleAboveLimit.DataSource = this.DataSource;
+                            formattingRuleAboveLimit.DataMember = this.DataMember;
+                            formattingRuleAboveLimit.Condition = "[cf" + j + "] >= 0.0";
+                            formattingRuleAboveLimit.Formatting.ForeColor = System.Drawing.Color.IndianRed;
+                            xrTable1.Rows[0].Cells[i].FormattingRules.Add(formattingRuleAboveLimit);
                             // blau unter grenzwert
-                            FormattingRule formattingRuleFB1 = new FormattingRule();
-                            this.FormattingRuleSheet.Add(formattingRuleFB1);
-                            formattingRuleFB1.DataSource = this.DataSource;
-                            formattingRuleFB1.DataMember = this.DataMember;
-                            formattingRuleFB1.Condition = "[cf" + j + "] <= 0.0";
-                            formattingRuleFB1.Formatting.ForeColor = System.Drawing.Color.Blue;
-                            xrTable1.Rows[0].Cells[i].FormattingRules.Add(formattingRuleFB1);
+                            FormattingRule formattingRuleBelowLimit = new FormattingRule();
+                            this.FormattingRuleSheet.Add(formattingRuleBelowLimit);
+                            formattingRuleBelowLimit.DataSource = this.DataSource;
+                            formattingRuleBelowLimit.DataMember = this.DataMember;
+                            formattingRuleBelowLimit.Condition = "[cf" + j + "] <= 0.0";
+                            formattingRuleBelowLimit.Formatting.ForeColor = System.Drawing.Color.Blue;
+                            xrTable1.Rows[0].Cells[i].FormattingRules.Add(formattingRuleBelowLimit);
                         }
                     }
                 }
