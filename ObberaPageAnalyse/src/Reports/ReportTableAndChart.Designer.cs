@@ -1628,8 +1628,8 @@ namespace Obbera.Page.Reports
 
       xrTable1.Rows[0].Cells.Clear();
       xrTable2.Rows[0].Cells.Clear();
-      xrTable1.WidthF = (int)(PageWidth - Margins.Left - Margins.Right);
-      xrTable2.WidthF = (int)(PageWidth - Margins.Left - Margins.Right);
+      xrTable1.WidthF = PageWidth - Margins.Left - Margins.Right;
+      xrTable2.WidthF = PageWidth - Margins.Left - Margins.Right;
       xrTable1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F);
       xrTable2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Bold);
 
