@@ -898,7 +898,7 @@ namespace Obbera.Page.Reports
                     // 50000 + 2 = 3, so the name ends in "-03". The recursive call happens inside
                     // the using block after sw.Close(), so only one writer is open to a file at a
                     // time.
-                    ExportToObberaHTML(report, newFileName + "-" + ((Int32)(startRowIndex / rowStepWidth) + 2).ToString("D2") + ".html", measurement, rowIndex);
+                    ExportToObberaHTML(report, newFileName + "-" + (startRowIndex / rowStepWidth + 2).ToString("D2") + ".html", measurement, rowIndex);
                 }
             }
         }
