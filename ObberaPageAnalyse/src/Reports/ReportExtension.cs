@@ -468,12 +468,12 @@ namespace Obbera.Page.Reports
                 sb.Append("\r\n");
                 // The placeholder for missing values: a non-breaking space for alarm reports and
                 // "----" for table reports, which matches the CSV export.
-                String n = "&nbsp;";
+                String missingValueText = "&nbsp;";
                 // A value that is NaN formats to the same text as Double.NaN.ToString() under the
                 // current culture. Comparing the formatted text against this value is how missing
-                // values are found, so nd and the cell text must be formatted under the same
+                // values are found, so nanText and the cell text must be formatted under the same
                 // culture.
-                String nd = Double.NaN.ToString();
+                String nanText = Double.NaN.ToString();
                 // Two decimals by default. Three decimals are used when the first channel's
                 // precision is below -2, but only channels whose formatting goes through
                 // StringFormat follow this switch; the others are fixed at "N2".
@@ -496,7 +496,7 @@ namespace Obbera.Page.Reports
                 {
                     columnCount = measurement.NumberOfChannels + 2;
                     rowCount = measurement.NumberOfRows;
-                    n = "----";
+                    missingValueText = "----";
                     if (measurement.GetChannel(0).Precision < -2)
                         StringFormat = "N3";
                 }
@@ -564,9 +564,9 @@ namespace Obbera.Page.Reports
                                 if (report is ReportAlarm)
                                     htmlCellValue = dvAlarmRecord.value1.ToString(StringFormat);
 
-                                if (htmlCellValue.Equals(nd))
+                                if (htmlCellValue.Equals(nanText))
                                 {
-                                    sb.Append(n);
+                                    sb.Append(missingValueText);
                                 }
                                 else
                                 {
@@ -596,9 +596,9 @@ namespace Obbera.Page.Reports
                                             sb.Append("class=\"blue\"");
                                     }
                                     sb.Append(">");
-                                    if (htmlCellValue.Equals(nd))
+                                    if (htmlCellValue.Equals(nanText))
                                     {
-                                        sb.Append(n);
+                                        sb.Append(missingValueText);
                                     }
                                     else
                                     {
@@ -614,9 +614,9 @@ namespace Obbera.Page.Reports
                                         htmlCellValue = dvRecord.value3.ToString("N2");
                                     if (report is ReportAlarm)
                                         htmlCellValue = dvAlarmRecord.value3.ToString("N2");
-                                    if (htmlCellValue.Equals(nd))
+                                    if (htmlCellValue.Equals(nanText))
                                     {
-                                        sb.Append(n);
+                                        sb.Append(missingValueText);
                                     }
                                     else
                                     {
@@ -639,9 +639,9 @@ namespace Obbera.Page.Reports
                                             sb.Append("class=\"blue\"");
                                     }
                                     sb.Append(">");
-                                    if (htmlCellValue.Equals(nd))
+                                    if (htmlCellValue.Equals(nanText))
                                     {
-                                        sb.Append(n);
+                                        sb.Append(missingValueText);
                                     }
                                     else
                                     {
@@ -657,9 +657,9 @@ namespace Obbera.Page.Reports
                                         htmlCellValue = dvRecord.value5.ToString("N2");
                                     if (report is ReportAlarm)
                                         htmlCellValue = dvAlarmRecord.value5.ToString("N2");
-                                    if (htmlCellValue.Equals(nd))
+                                    if (htmlCellValue.Equals(nanText))
                                     {
-                                        sb.Append(n);
+                                        sb.Append(missingValueText);
                                     }
                                     else
                                     {
@@ -682,9 +682,9 @@ namespace Obbera.Page.Reports
                                             sb.Append("class=\"blue\"");
                                     }
                                     sb.Append(">");
-                                    if (htmlCellValue.Equals(nd))
+                                    if (htmlCellValue.Equals(nanText))
                                     {
-                                        sb.Append(n);
+                                        sb.Append(missingValueText);
                                     }
                                     else
                                     {
@@ -700,9 +700,9 @@ namespace Obbera.Page.Reports
                                         htmlCellValue = dvRecord.value7.ToString("N2");
                                     if (report is ReportAlarm)
                                         htmlCellValue = dvAlarmRecord.value7.ToString("N2");
-                                    if (htmlCellValue.Equals(nd))
+                                    if (htmlCellValue.Equals(nanText))
                                     {
-                                        sb.Append(n);
+                                        sb.Append(missingValueText);
                                     }
                                     else
                                     {
@@ -727,9 +727,9 @@ namespace Obbera.Page.Reports
                                             sb.Append("class=\"blue\"");
                                     }
                                     sb.Append(">");
-                                    if (htmlCellValue.Equals(nd))
+                                    if (htmlCellValue.Equals(nanText))
                                     {
-                                        sb.Append(n);
+                                        sb.Append(missingValueText);
                                     }
                                     else
                                     {
@@ -743,9 +743,9 @@ namespace Obbera.Page.Reports
                                     sb.Append("   <td>");
                                     if (report is ReportAlarm)
                                         htmlCellValue = dvAlarmRecord.value9.ToString("N2");
-                                    if (htmlCellValue.Equals(nd))
+                                    if (htmlCellValue.Equals(nanText))
                                     {
-                                        sb.Append(n);
+                                        sb.Append(missingValueText);
                                     }
                                     else
                                     {
@@ -766,9 +766,9 @@ namespace Obbera.Page.Reports
                                             sb.Append("class=\"blue\"");
                                     }
                                     sb.Append(">");
-                                    if (htmlCellValue.Equals(nd))
+                                    if (htmlCellValue.Equals(nanText))
                                     {
-                                        sb.Append(n);
+                                        sb.Append(missingValueText);
                                     }
                                     else
                                     {
@@ -782,9 +782,9 @@ namespace Obbera.Page.Reports
                                     sb.Append("   <td>");
                                     if (report is ReportAlarm)
                                         htmlCellValue = dvAlarmRecord.value11.ToString("N2");
-                                    if (htmlCellValue.Equals(nd))
+                                    if (htmlCellValue.Equals(nanText))
                                     {
-                                        sb.Append(n);
+                                        sb.Append(missingValueText);
                                     }
                                     else
                                     {
@@ -805,9 +805,9 @@ namespace Obbera.Page.Reports
                                             sb.Append("class=\"blue\"");
                                     }
                                     sb.Append(">");
-                                    if (htmlCellValue.Equals(nd))
+                                    if (htmlCellValue.Equals(nanText))
                                     {
-                                        sb.Append(n);
+                                        sb.Append(missingValueText);
                                     }
                                     else
                                     {
@@ -821,9 +821,9 @@ namespace Obbera.Page.Reports
                                     sb.Append("   <td>");
                                     if (report is ReportAlarm)
                                         htmlCellValue = dvAlarmRecord.value13.ToString("N2");
-                                    if (htmlCellValue.Equals(nd))
+                                    if (htmlCellValue.Equals(nanText))
                                     {
-                                        sb.Append(n);
+                                        sb.Append(missingValueText);
                                     }
                                     else
                                     {
@@ -844,9 +844,9 @@ namespace Obbera.Page.Reports
                                             sb.Append("class=\"blue\"");
                                     }
                                     sb.Append(">");
-                                    if (htmlCellValue.Equals(nd))
+                                    if (htmlCellValue.Equals(nanText))
                                     {
-                                        sb.Append(n);
+                                        sb.Append(missingValueText);
                                     }
                                     else
                                     {
