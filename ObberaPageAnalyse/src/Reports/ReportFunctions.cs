@@ -566,12 +566,12 @@ namespace Obbera.Page.Reports
 				// capture.
 				List<string> _hidenC1ChartPreviewControlNames = hideC1ChartPreviewControls(pC1Chart);
 
-				List<AxisScrollBar> _s = new List<AxisScrollBar>();
+				List<AxisScrollBar> _scrollBars = new List<AxisScrollBar>();
 				// Only scroll bars that are currently visible are collected, so only those are
 				// shown again afterwards.
-				this.WalkVisualChildren<AxisScrollBar>(pC1Chart, _s, a => a.IsVisible);
+				this.WalkVisualChildren<AxisScrollBar>(pC1Chart, _scrollBars, a => a.IsVisible);
 				
-				_s.ForEach(a => a.Visibility = System.Windows.Visibility.Hidden);
+				_scrollBars.ForEach(a => a.Visibility = System.Windows.Visibility.Hidden);
 
 				//Set Optimization radius to minimum => no data point optimization
 				double _optimizationRadius = LineAreaOptions.GetOptimizationRadius(pC1Chart);
@@ -589,7 +589,7 @@ namespace Obbera.Page.Reports
 
 				// The scroll bars are set to Visible on restore, regardless of whether they were
 				// Visible or only shown through a parent before.
-				_s.ForEach(a => a.Visibility = System.Windows.Visibility.Visible);
+				_scrollBars.ForEach(a => a.Visibility = System.Windows.Visibility.Visible);
 
 				reportData.Chart = new System.Drawing.Bitmap(_memoryStreamGraph);
 
