@@ -309,7 +309,6 @@ namespace Obbera.Page.Reports
         {
 
 
-            System.Globalization.CultureInfo cultureInfo = Thread.CurrentThread.CurrentUICulture;
 
             switch (reportType)
             {
