@@ -178,7 +178,6 @@ namespace Obbera.Page
             ReportAlarmData data = (ReportAlarmData)rdata;
             DataSource = data.DVAlarmRecordCollection;
             _reportData = data;
-            float width = this.xrTable1.WidthF;
             lbDeviceName.Text = data.DeviceName;
             // The print date is taken when bindings are created, not when the page renders. It is
             // formatted in the general date/time pattern of the current culture.
