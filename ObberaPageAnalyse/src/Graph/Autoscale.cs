@@ -9,7 +9,7 @@ namespace Obbera.Page.Graph
         public Autoscale(double dMin, double dMax, double dPrecision)
         {
             double NDiv, xRange;
-            bool done = true;
+            bool mayWiden = true;
 
             double dT, d0, d1, dTemp;
 
@@ -43,17 +43,17 @@ namespace Obbera.Page.Graph
                 m_dMin = 0.1 * d1 * (int)(10.0 * m_dMin / d1);
                 m_dMax = m_dMin + d1;
 
-                if ((dMin < m_dMin || dMax > m_dMax) && done)
+                if ((dMin < m_dMin || dMax > m_dMax) && mayWiden)
                 {
-                    done = false;
+                    mayWiden = false;
                     if (dMin < m_dMin) dMin -= 0.1 * d1;
                     if (dMax > m_dMax) dMax += 0.1 * d1;
                 }
                 else break;
             }
 
-            int nTemp = -1;
-            int n = 0;
+            int bestScore = -1;
+            int bestShift = 0;
 
             // Tries shifting both bounds by -9 to +9 tenths of the span, and keeps a shift that
             // still covers the data and lands the minimum on a multiple of a whole (score 2) or
@@ -63,32 +63,32 @@ namespace Obbera.Page.Graph
                 double dMinTemp = m_dMin - i * d1 / 10.0;
                 double dMaxTemp = m_dMax - i * d1 / 10.0;
 
-                int a = 0;       
+                int score = 0;       
                 if (dMin <= dMinTemp || dMax >= dMaxTemp) continue;
 
                 if (dMinTemp == 0.0) 
                 {
-                    n = i;
+                    bestShift = i;
                     break;
                 }
 
                 if (dMinTemp < 0.0) dMinTemp = -dMinTemp;
                 dTemp = 10.0 * dMinTemp / d1;
 
-                int nTemptemp = (int)(Math.Round(dTemp) + 0.5);
+                int tenths = (int)(Math.Round(dTemp) + 0.5);
 
-                if (nTemptemp % 10 == 0) a = 2;
-                if (nTemptemp % 10 == 5) a = 1;
+                if (tenths % 10 == 0) score = 2;
+                if (tenths % 10 == 5) score = 1;
 
-                if (a > nTemp)
+                if (score > bestScore)
                 {
-                    nTemp = a;
-                    n = i;
+                    bestScore = score;
+                    bestShift = i;
                 }
             }
 
-            m_dMin -= n * d1 / 10.0;
-            m_dMax -= n * d1 / 10.0;
+            m_dMin -= bestShift * d1 / 10.0;
+            m_dMax -= bestShift * d1 / 10.0;
         }
 
         public double Min { get { return m_dMin; } }
