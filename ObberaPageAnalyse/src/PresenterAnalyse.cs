@@ -363,31 +363,31 @@ namespace Obbera.Page
         }
 
 
-        private Line AddLineStyle(int thickness, int array0, int array1)
+        private Line AddLineStyle(int thickness, int dash, int gap)
         {
-            Line linestylexyz = new Line();
-            linestylexyz.StrokeThickness = thickness;
-            linestylexyz.StrokeDashArray = new DoubleCollection(new double[] { array0, array1 });
+            Line line = new Line();
+            line.StrokeThickness = thickness;
+            line.StrokeDashArray = new DoubleCollection(new double[] { dash, gap });
 
-            return linestylexyz;
+            return line;
         }
 
-        private Line AddLineStyle(int thickness, int array0, int array1, int array2, int array3)
+        private Line AddLineStyle(int thickness, int dash1, int gap1, int dash2, int gap2)
         {
-            Line linestylexyz = new Line();
-            linestylexyz.StrokeThickness = thickness;
-            linestylexyz.StrokeDashArray = new DoubleCollection(new double[] { array0, array1, array2, array3 });
+            Line line = new Line();
+            line.StrokeThickness = thickness;
+            line.StrokeDashArray = new DoubleCollection(new double[] { dash1, gap1, dash2, gap2 });
 
-            return linestylexyz;
+            return line;
         }
 
-        private Line AddLineStyle(int thickness, int array0, int array1, int array2, int array3, int array4, int array5)
+        private Line AddLineStyle(int thickness, int dash1, int gap1, int dash2, int gap2, int dash3, int gap3)
         {
-            Line linestylexyz = new Line();
-            linestylexyz.StrokeThickness = thickness;
-            linestylexyz.StrokeDashArray = new DoubleCollection(new double[] { array0, array1, array2, array3, array4, array5 });
+            Line line = new Line();
+            line.StrokeThickness = thickness;
+            line.StrokeDashArray = new DoubleCollection(new double[] { dash1, gap1, dash2, gap2, dash3, gap3 });
 
-            return linestylexyz;
+            return line;
         }
 
         public void AddObberaGraphSettingsView_PropertyChanged(ITGraphSettings view)
