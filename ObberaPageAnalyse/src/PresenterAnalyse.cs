@@ -149,11 +149,11 @@ namespace Obbera.Page
 
                 // Five solid styles, thickness 1 to 5. SelectedLineWidthIndex picks one of them by
                 // position, so saved indices depend on this order.
-                vmChannel.LinesWidth.Add(AddLineStyle(1, 1, 0));
-                vmChannel.LinesWidth.Add(AddLineStyle(2, 1, 0));
-                vmChannel.LinesWidth.Add(AddLineStyle(3, 1, 0));
-                vmChannel.LinesWidth.Add(AddLineStyle(4, 1, 0));
-                vmChannel.LinesWidth.Add(AddLineStyle(5, 1, 0));
+                vmChannel.LinesWidth.Add(CreateLineStyle(1, 1, 0));
+                vmChannel.LinesWidth.Add(CreateLineStyle(2, 1, 0));
+                vmChannel.LinesWidth.Add(CreateLineStyle(3, 1, 0));
+                vmChannel.LinesWidth.Add(CreateLineStyle(4, 1, 0));
+                vmChannel.LinesWidth.Add(CreateLineStyle(5, 1, 0));
                 if (chartIndex >= 0)
                 {
                     vmChannel.SelectedLineWidthIndex = conf.Charts[actualIndex].LineWidthIndex;
@@ -165,9 +165,9 @@ namespace Obbera.Page
 
                 // Order matters because SelectedLineArtIndex is saved by position: 0 is solid
                 // {1,0}, 1 is dash {4,2}, 2 is dot {1,2}, in units of stroke thickness.
-                vmChannel.LinesArt.Add(AddLineStyle(1, 1, 0));
-                vmChannel.LinesArt.Add(AddLineStyle(1, 4, 2));
-                vmChannel.LinesArt.Add(AddLineStyle(1, 1, 2));
+                vmChannel.LinesArt.Add(CreateLineStyle(1, 1, 0));
+                vmChannel.LinesArt.Add(CreateLineStyle(1, 4, 2));
+                vmChannel.LinesArt.Add(CreateLineStyle(1, 1, 2));
                 if (chartIndex >= 0)
                 {
                     vmChannel.SelectedLineArtIndex = conf.Charts[actualIndex].LineArtIndex;
@@ -363,7 +363,7 @@ namespace Obbera.Page
         }
 
 
-        private Line AddLineStyle(int thickness, int dash, int gap)
+        private Line CreateLineStyle(int thickness, int dash, int gap)
         {
             Line line = new Line();
             line.StrokeThickness = thickness;
@@ -372,7 +372,7 @@ namespace Obbera.Page
             return line;
         }
 
-        private Line AddLineStyle(int thickness, int dash1, int gap1, int dash2, int gap2)
+        private Line CreateLineStyle(int thickness, int dash1, int gap1, int dash2, int gap2)
         {
             Line line = new Line();
             line.StrokeThickness = thickness;
@@ -381,7 +381,7 @@ namespace Obbera.Page
             return line;
         }
 
-        private Line AddLineStyle(int thickness, int dash1, int gap1, int dash2, int gap2, int dash3, int gap3)
+        private Line CreateLineStyle(int thickness, int dash1, int gap1, int dash2, int gap2, int dash3, int gap3)
         {
             Line line = new Line();
             line.StrokeThickness = thickness;
