@@ -792,7 +792,7 @@ namespace Obbera.Page
             saveFileDialog.CheckPathExists = true;
             saveFileDialog.Filter = Localize.GetText(_viewImport.ResManager, "FileNameFilter");
             saveFileDialog.RestoreDirectory = false;
-            saveFileDialog.FileName = ((ObberaTabItem) ((ObberaTabMeasurement) itabMeasurement).ContainingTabItem).Header.ToString() + ".vi2";
+            saveFileDialog.FileName = ((ObberaTabMeasurement) itabMeasurement).ContainingTabItem.Header.ToString() + ".vi2";
 
             if (saveFileDialog.ShowDialog() != true)
             {
