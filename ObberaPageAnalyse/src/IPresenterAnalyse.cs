@@ -30,6 +30,6 @@ namespace Obbera.Page
 		void ShowTableOrAlarms(Guid id);
 		void CopyMeasurementProtocol(IObberaTabMeasurement itabMeasurement, int from, int to);
 		void StartExport(Guid ID);
-		void SendMail(string _deliveryAdress, string filename);
+		void SendMail(string deliveryAddress, string filename);
 	}
 }

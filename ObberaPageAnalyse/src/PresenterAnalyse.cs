@@ -720,13 +720,13 @@ namespace Obbera.Page
             ((ObberaPageImport)_viewImport).Dispatcher.BeginInvoke(DispatcherPriority.Normal, new ThreadStart(() => EnableMainWindowAndShowDefaultCursor()));
         }
 
-        public void SendMail(string _deliveryAdress, string filename)
+        public void SendMail(string deliveryAddress, string filename)
         {
             var mapi = new MapiService();
             // An empty address adds no recipient; the mail client popup lets the user enter one.
-            if ("" != _deliveryAdress)
+            if ("" != deliveryAddress)
             {
-                mapi.AddRecipientTo(_deliveryAdress);
+                mapi.AddRecipientTo(deliveryAddress);
             }
             // An explicit file wins; otherwise the last import file is attached, if any.
             if (!string.IsNullOrEmpty(filename))
