@@ -48,7 +48,7 @@ namespace Obbera.Page
 
 			this._id = Guid.NewGuid();
 
-            this.ObberaTabControlPageAnalyse.AddNewPagePressed += new RoutedEventHandler(TabControl1_AddNewPagePressed);			
+            this.ObberaTabControlPageAnalyse.AddNewPagePressed += new RoutedEventHandler(ObberaTabControlPageAnalyse_AddNewPagePressed);			
 			mOpenFileDialog = new OpenFileDialog();
 			var config = ProgrammConfigManager.Instance.Data;
 			// A remembered folder that no longer exists is reset to empty so the dialog falls back
@@ -377,7 +377,7 @@ namespace Obbera.Page
 			AddNewFileTab();
 		}
 
-		private void TabControl1_AddNewPagePressed(object sender, RoutedEventArgs e)
+		private void ObberaTabControlPageAnalyse_AddNewPagePressed(object sender, RoutedEventArgs e)
 		{
 			AddNewFileTab();
 		}
