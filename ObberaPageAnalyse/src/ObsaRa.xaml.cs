@@ -269,10 +269,10 @@ namespace Obbera.Page
                         fileName = path;
                         config.RecentFilePath = Path.GetDirectoryName(fileName);
                     }
-                    TeldaNor.IMeasurement mModelAllMeasurements = ieModel.ImportFrom(fileName);
+                    TeldaNor.IMeasurement importedMeasurement = ieModel.ImportFrom(fileName);
 
                     ObberaControlLibrary.ObberaTabItem newTabItem = new ObberaControlLibrary.ObberaTabItem();
-                    ObberaTabMeasurement newTabMeasurement = new ObberaTabMeasurement(this, newTabItem, mModelAllMeasurements, ResManager, fileName, ieModel, Guid.NewGuid());
+                    ObberaTabMeasurement newTabMeasurement = new ObberaTabMeasurement(this, newTabItem, importedMeasurement, ResManager, fileName, ieModel, Guid.NewGuid());
                     newTabItem.Content = newTabMeasurement;
                     this.ObberaTabControlPageAnalyse.Items.Add(newTabItem);
                     if (fileName != "")
@@ -307,8 +307,8 @@ namespace Obbera.Page
                 {
                     Logger.Error("creating new tab from " + fileName);
                     Logger.Error(SydaTia.Format.Exception(e));
-                    string args_exception = Localize.GetText("Message.CouldntOpenFile") + ": '" + fileName + "'" + "\n" + "Error: " + e.Message;
-                    MessageBox.Show(args_exception, Localize.GetText("Error"));
+                    string message = Localize.GetText("Message.CouldntOpenFile") + ": '" + fileName + "'" + "\n" + "Error: " + e.Message;
+                    MessageBox.Show(message, Localize.GetText("Error"));
                     
                 }
 
