@@ -793,14 +793,14 @@ namespace Obbera.Page
         /// </summary>
         /// <param name="parent">The parent control owns all Children controls that should become new font values.</param>
         /// <param name="fontSize">The size in double.</param>
-        private void changeTextSizeOfChildren1(DependencyObject parent, double fontSize)
+        private void changeTextSizeOfChildren(DependencyObject parent, double fontSize)
         {
             if (parent == null)
                 return;
 
             if (parent is ContentControl)
             {
-                changeTextSizeOfChildren1((parent as ContentControl).Content as DependencyObject, fontSize);
+                changeTextSizeOfChildren((parent as ContentControl).Content as DependencyObject, fontSize);
             }
 
             if (parent is Panel && (parent as Panel).Children.Count > 0)
@@ -808,9 +808,9 @@ namespace Obbera.Page
                 // Only the first child of a panel is followed here; the other children are reached
                 // through the visual-tree loop below, and an empty panel is skipped.
                 if ((parent as Panel).Children[0] is Panel)
-                    changeTextSizeOfChildren1((parent as Panel).Children[0], fontSize);
+                    changeTextSizeOfChildren((parent as Panel).Children[0], fontSize);
                 else
-                    changeTextSizeOfChildren1((parent as Panel).Children[0], fontSize);
+                    changeTextSizeOfChildren((parent as Panel).Children[0], fontSize);
             }
 
             var nchildrens = VisualTreeHelper.GetChildrenCount(parent);
@@ -831,20 +831,20 @@ namespace Obbera.Page
                         else if (item is TextBlock)
                             (item as TextBlock).FontSize = fontSize;
                         else if (item is Panel || item is Grid || item is ContentPresenter)
-                            changeTextSizeOfChildren1(item, fontSize);
+                            changeTextSizeOfChildren(item, fontSize);
 
                         if (item is ContentControl)
                         {
-                            changeTextSizeOfChildren1((item as ContentControl).Content as DependencyObject, fontSize);
+                            changeTextSizeOfChildren((item as ContentControl).Content as DependencyObject, fontSize);
                         }
                     }
                 }
                 else if (myChild is Panel)
-                    changeTextSizeOfChildren1((myChild as Panel), fontSize);
+                    changeTextSizeOfChildren((myChild as Panel), fontSize);
 
                 if (myChild is ContentControl)
                 {
-                    changeTextSizeOfChildren1((myChild as ContentControl).Content as DependencyObject, fontSize);
+                    changeTextSizeOfChildren((myChild as ContentControl).Content as DependencyObject, fontSize);
                 }
             }
         }
@@ -1103,7 +1103,7 @@ namespace Obbera.Page
 
                 if (t == typeof(Expander))
                 {
-                    changeTextSizeOfChildren1(item as UIElement, _textSizeExpanders);
+                    changeTextSizeOfChildren(item as UIElement, _textSizeExpanders);
                 }
             }
         }
