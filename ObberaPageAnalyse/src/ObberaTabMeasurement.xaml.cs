@@ -723,12 +723,12 @@ namespace Obbera.Page
                 // keeps NaN there.
                 for (int i = 2; i < AlarmTable.Columns.Count; i++)
                 {
-                    var FirstColumnValArray = new double[number_of_rows_in_alarmtable];
-                    for (int j = 0; j < FirstColumnValArray.Length; j++)
+                    var columnValues = new double[number_of_rows_in_alarmtable];
+                    for (int j = 0; j < columnValues.Length; j++)
                     {
-                        FirstColumnValArray[j] = double.NaN;
+                        columnValues[j] = double.NaN;
                     }
-                    values.Add(FirstColumnValArray);
+                    values.Add(columnValues);
                 }
                 #endregion declaration
 
@@ -776,13 +776,13 @@ namespace Obbera.Page
 
                     logAlarm = false;
                 }
-                string[] strings = new string[AlarmTable.Columns.Count];
+                string[] columnHeaders = new string[AlarmTable.Columns.Count];
                 for (int i = 0; i < AlarmTable.Columns.Count; i++)
                 {
-                    strings[i] = AlarmTable.Columns[i].Caption;
+                    columnHeaders[i] = AlarmTable.Columns[i].Caption;
                 }
 
-                _vmAlarmArrayList = new VMAlarmArrayList(alarmRowIndex, alarmDateTime, values, strings);
+                _vmAlarmArrayList = new VMAlarmArrayList(alarmRowIndex, alarmDateTime, values, columnHeaders);
             }
             Logger.Debug("Finished ObberaTabMeasurement.FillAlarmArrays");
         }
