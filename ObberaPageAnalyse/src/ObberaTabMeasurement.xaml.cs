@@ -387,7 +387,7 @@ namespace Obbera.Page
                 double maxValue = double.MinValue;
                 int numValue = 0;
                 double totalsum = 0;
-                ArrayList arr = new ArrayList();
+                ArrayList bounds = new ArrayList();
                 for (int j = 0; j < mMeasurement.NumberOfRows; j++)
                 {
                     try
@@ -414,10 +414,10 @@ namespace Obbera.Page
 
                 // The bounds hold the time span in ticks from first to last sample, paired with
                 // the channel minimum and then the maximum.
-                arr.Add(Convert.ToDouble(maxXValue.Ticks - minXValue.Ticks));
-                arr.Add(minValue);
-                arr.Add(Convert.ToDouble(maxXValue.Ticks - minXValue.Ticks));
-                arr.Add(maxValue);
+                bounds.Add(Convert.ToDouble(maxXValue.Ticks - minXValue.Ticks));
+                bounds.Add(minValue);
+                bounds.Add(Convert.ToDouble(maxXValue.Ticks - minXValue.Ticks));
+                bounds.Add(maxValue);
                 double mean = double.NaN;
                 // The mean is rounded to three decimals and stays NaN when no valid sample exists,
                 // which avoids dividing by zero.
@@ -428,7 +428,7 @@ namespace Obbera.Page
                 string legend = channel.Name + "[" + channel.Unit + "]";
                 // Without valid limits NaN is passed, and InitExpanders then disables the limit
                 // check box for that channel.
-                m_DataSeriesCharacteristics.Add(arr, legend, channel.LimitsAreValid ? channel.LowerLimit : double.NaN, channel.LimitsAreValid ? channel.UpperLimit : double.NaN, maxValue, minValue, mean);
+                m_DataSeriesCharacteristics.Add(bounds, legend, channel.LimitsAreValid ? channel.LowerLimit : double.NaN, channel.LimitsAreValid ? channel.UpperLimit : double.NaN, maxValue, minValue, mean);
                 
             }
 
