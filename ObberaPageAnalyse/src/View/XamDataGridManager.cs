@@ -568,16 +568,16 @@ namespace Obbera.Page.View
             // The first and last selected records can be in either order depending on the drag
             // direction. After the swap, min holds the smaller row index and max holds the larger
             // one. For example, selecting from row 40 up to row 12 stores min 12 and max 40.
-            int define_Max = MeasurementRow(this._dataGrid.SelectedItems.Records[0]);
-            int define_Min = MeasurementRow(this._dataGrid.SelectedItems.Records[this._dataGrid.SelectedItems.Records.Count - 1]);
-            if (define_Max > define_Min)
+            int minRow = MeasurementRow(this._dataGrid.SelectedItems.Records[0]);
+            int maxRow = MeasurementRow(this._dataGrid.SelectedItems.Records[this._dataGrid.SelectedItems.Records.Count - 1]);
+            if (minRow > maxRow)
             {
-                int temp = define_Min;
-                define_Min = define_Max;
-                define_Max = temp;
+                int temp = maxRow;
+                maxRow = minRow;
+                minRow = temp;
             }
-            gridSelectionInfo.min = define_Max;
-            gridSelectionInfo.max = define_Min;
+            gridSelectionInfo.min = minRow;
+            gridSelectionInfo.max = maxRow;
             gridSelectionInfo.NumberOfSelectedValues = this._dataGrid.SelectedItems.Records.Count;
             //NORM: Time consuming work completed - set normal cursor
             _obberaTabMeasurement.Dispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, NormalCursor, null);
