@@ -308,7 +308,7 @@ namespace Obbera.Page.View
                     MultiDataTrigger trigger1 = new MultiDataTrigger();
                     Binding b1 = new Binding("DataItem.value" + (i - 1))
                     {
-                        Converter = new AlarmTableColorConverter1()
+                        Converter = new AlarmTableColorConverter()
                     };
                     trigger1.Conditions.Add(new Condition(b1, true));
                     trigger1.Setters.Add(new Setter(CellValuePresenter.ForegroundProperty, Brushes.Red));
@@ -596,7 +596,7 @@ namespace Obbera.Page.View
 
         #region ValueConverter
         [ValueConversion(typeof(double), typeof(bool))]
-        public class AlarmTableColorConverter1 : IValueConverter
+        public class AlarmTableColorConverter : IValueConverter
         {
             public object Convert(object value, System.Type targetType, object parameter, CultureInfo culture)
             {
