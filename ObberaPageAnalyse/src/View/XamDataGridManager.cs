@@ -234,11 +234,11 @@ namespace Obbera.Page.View
             // fixed space and the first two fields are excluded from the divisor. For example, a
             // grid 1000 wide with 10 fields gives (1000 - 225) / 8 = 96 per column. With fewer
             // than 5 fields a fixed width of 120 is used instead.
-            int p = ((int)_dataGrid.ActualWidth - 170 - 55) / (this._dataGrid.FieldLayouts[0].Fields.Count - 2);
+            int dataColumnWidth = ((int)_dataGrid.ActualWidth - 170 - 55) / (this._dataGrid.FieldLayouts[0].Fields.Count - 2);
 
             if (this._dataGrid.FieldLayouts[0].Fields.Count < 5)
             {
-                p = 120;
+                dataColumnWidth = 120;
             }
 
             this._dataGrid.FieldLayouts[0].FieldSettings.CellClickAction = CellClickAction.SelectCell;
@@ -280,7 +280,7 @@ namespace Obbera.Page.View
                     this._dataGrid.FieldLayouts[0].Fields[i].ConverterParameter = format;
                 }
 
-                this._dataGrid.FieldLayouts[0].Fields[i].Width = new FieldLength(p);
+                this._dataGrid.FieldLayouts[0].Fields[i].Width = new FieldLength(dataColumnWidth);
                 this._dataGrid.FieldLayouts[0].Fields[i].Settings.CellMinWidth = 60;
 
                 Style alarmStyle = new Style();
