@@ -721,7 +721,7 @@ namespace Obbera.Page
                 // One NaN-filled array is created for each alarm table column after the first two,
                 // which presumably hold line number and date; a channel with no alarm in a row
                 // keeps NaN there.
-                for (int i = 2; i < AlarmTable.Columns.Count; i++)
+                for (int i = firstDataCol; i < AlarmTable.Columns.Count; i++)
                 {
                     var columnValues = new double[number_of_rows_in_alarmtable];
                     for (int j = 0; j < columnValues.Length; j++)

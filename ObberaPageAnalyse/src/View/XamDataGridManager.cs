@@ -252,7 +252,7 @@ namespace Obbera.Page.View
                 // the converters assigned below.
                 this._dataGrid.FieldLayouts[0].Fields[i].DataType = typeof(string);
             }
-            for (int i = 2; i < this._dataGrid.FieldLayouts[0].Fields.Count; i++)
+            for (int i = ObberaTabMeasurement.firstDataCol; i < this._dataGrid.FieldLayouts[0].Fields.Count; i++)
             {
                 string format = "N1";
                 // Decimal places follow the precision of channel 0 only, also for alarm tables. A
@@ -458,7 +458,7 @@ namespace Obbera.Page.View
                         st.Append(row.Cells[1].Value);
                         st.Append("\t");
 
-                        for (int i = 2; i < this._dataGrid.FieldLayouts[0].Fields.Count; i++)
+                        for (int i = ObberaTabMeasurement.firstDataCol; i < this._dataGrid.FieldLayouts[0].Fields.Count; i++)
                         {
                             st.Append(row.Cells[i].ConvertedValue);
                             st.Append("\t");
