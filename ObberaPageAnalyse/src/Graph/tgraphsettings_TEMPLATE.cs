@@ -235,7 +235,7 @@ namespace Obbera.Page.Graph
                 }
                 else if (ui is Panel)
                 {
-                    this.toggleChildControlState(ui as DependencyObject, pEnabled);
+                    this.toggleChildControlState(ui, pEnabled);
                 }
 
                 if (ui is ContentControl) //GroupBox muss auch DIREKT geprüft werden (evtl nochmal)
