@@ -96,7 +96,7 @@ namespace Obbera.Page
          Dispatcher.BeginInvoke ( DispatcherPriority.Input,
             new SendOrPostCallback ( delegate ( object param )
             {
-               progressBar1.SetValue ( ProgressBar.ValueProperty, (double)progress );
+               progressBar1.SetValue ( ProgressBar.ValueProperty, progress );
             } ), null );
          // Invoke blocks the calling thread until layout has run, so the caller waits for the new
          // value to be drawn. Equal priority keeps it behind the value update queued above.
@@ -111,7 +111,7 @@ namespace Obbera.Page
          Dispatcher.BeginInvoke ( DispatcherPriority.Input,
            new SendOrPostCallback ( delegate ( object param )
            {
-              progressBar1.SetValue ( ProgressBar.ValueProperty, ( double )progress );
+              progressBar1.SetValue ( ProgressBar.ValueProperty, progress );
            } ), null );
          // Unlike UpdateProgress, this never blocks the caller. Send priority is the highest
          // dispatcher priority.
