@@ -306,7 +306,6 @@ namespace Obbera.Page
 
                         //first create 175 logger and establish a connection 
                         //this will initialize logger configuration
-                        newModelLogger = null;
                         newModelLogger = LoggerFactory("ObberaLoggerEmulation175");
                         ((ModelLogger)ModelLogger).ChangeLoggerTo(newModelLogger);
 
@@ -383,7 +382,6 @@ namespace Obbera.Page
                 catch (System.Runtime.InteropServices.COMException e)
                 {
                     string msg = Localize.GetText("ErrorConnectingDevice");
-                    Format.Exception(e);
                     ContextInfo.GetInstance().IsConnected = false;
                     ContextInfo.GetInstance().CallDeviceChangedEvent(this);
 
