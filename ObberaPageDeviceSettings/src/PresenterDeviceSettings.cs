@@ -671,24 +671,23 @@ namespace Obbera.Page
         }
 
         // read from logger
-        private void SetMeasuringInterval()
+        private void SetStatusInterval()
         {
-            // Splits the interval for the status text. The variable named seconds ends up holding
-            // whole minutes and minutes the leftover seconds, so the labels are right. Example:
+            // Splits the interval for the status text. Example:
             // 3725 → "1 Hours 2 Minutes 5 Seconds".
             int hours = settingsData.MeasuringInterval / 3600;
-            int minutes = settingsData.MeasuringInterval % 3600;
-            int seconds = minutes / 60;
-            minutes = minutes % 60;
+            int seconds = settingsData.MeasuringInterval % 3600;
+            int minutes = seconds / 60;
+            seconds = seconds % 60;
             _viewModelDeviceSettings.Status.Interval = string.Empty;
             if (hours != 0)
                 _viewModelDeviceSettings.Status.Interval = hours.ToString() + " " + Localize.GetText("Hours");
             
-            if (seconds != 0)
-                _viewModelDeviceSettings.Status.Interval += " " + seconds.ToString() + " " + Localize.GetText("Minutes");
-            
             if (minutes != 0)
-                _viewModelDeviceSettings.Status.Interval += " " + minutes.ToString() + " " + Localize.GetText("Seconds");
+                _viewModelDeviceSettings.Status.Interval += " " + minutes.ToString() + " " + Localize.GetText("Minutes");
+            
+            if (seconds != 0)
+                _viewModelDeviceSettings.Status.Interval += " " + seconds.ToString() + " " + Localize.GetText("Seconds");
         }
 
         public void ClearMem()
@@ -780,14 +779,14 @@ namespace Obbera.Page
                     {
                         int selectedProbeIndex = _viewModelDeviceSettings.Configuration.VmChannelSettings[i + 1].SelectedProbeTypeIndex;
                         string probeType = _viewModelDeviceSettings.Configuration.VmChannelSettings[i + 1].ProbeTypesDisplay[selectedProbeIndex].ToLower();
-                        bool notHmdOrEmMp = probeType.Contains("hum 176") == false;
+                        bool notHum176Probe = probeType.Contains("hum 176") == false;
 
                         if (
                             (_viewModelDeviceSettings.Configuration.VmChannelSettings[i].Active || _viewModelDeviceSettings.Configuration.VmChannelSettings[i+1].Active)
                             &&
-                            (_viewModelDeviceSettings.Configuration.VmChannelSettings[i].Active || !_viewModelDeviceSettings.Configuration.VmChannelSettings[i+1].Active || !notHmdOrEmMp)
+                            (_viewModelDeviceSettings.Configuration.VmChannelSettings[i].Active || !_viewModelDeviceSettings.Configuration.VmChannelSettings[i+1].Active || !notHum176Probe)
                             &&
-                            (!_viewModelDeviceSettings.Configuration.VmChannelSettings[i].Active || !_viewModelDeviceSettings.Configuration.VmChannelSettings[i+1].Active || notHmdOrEmMp)
+                            (!_viewModelDeviceSettings.Configuration.VmChannelSettings[i].Active || !_viewModelDeviceSettings.Configuration.VmChannelSettings[i+1].Active || notHum176Probe)
                             )
                         {
                             mixedHumProbes = false;
@@ -1622,7 +1621,7 @@ namespace Obbera.Page
         {
             // A negative selection means nothing is chosen and counts as 0. Otherwise the index is
             // looked up in the allowed values list.
-            int rate = _viewModelDeviceSettings.Configuration.SelectedHour >= 0 ?
+            int hours = _viewModelDeviceSettings.Configuration.SelectedHour >= 0 ?
                 _viewModelDeviceSettings.Configuration.IntervalAllowedHours[_viewModelDeviceSettings.Configuration.SelectedHour] : 0;
 
             int min = _viewModelDeviceSettings.Configuration.SelectedMinutes >= 0 ?
@@ -1632,20 +1631,20 @@ namespace Obbera.Page
                 _viewModelDeviceSettings.Configuration.IntervalAllowedSeconds[_viewModelDeviceSettings.Configuration.SelectedSeconds] : 0;
 
             // Example: 1 h, 2 min, 5 s → 3600 + 120 + 5 = 3725 s.
-            int res = rate * 60 * 60 + min * 60 + sec;
+            int res = hours * 60 * 60 + min * 60 + sec;
 
             return res;
         }
 
         int GetMeasInterval()
         {
-            int rate = _viewModelDeviceSettings.Configuration.SelectedMeasIntervalHours;
+            int hours = _viewModelDeviceSettings.Configuration.SelectedMeasIntervalHours;
 
             int min = _viewModelDeviceSettings.Configuration.SelectedMeasIntervalMinutes;
 
             int sec = _viewModelDeviceSettings.Configuration.SelectedMeasIntervalSeconds;
 
-            int res = rate * 60 * 60 + min * 60 + sec;
+            int res = hours * 60 * 60 + min * 60 + sec;
 
             return res;
         }
@@ -1695,7 +1694,7 @@ namespace Obbera.Page
             _viewModelDeviceSettings.Configuration.SelectedMinutes = (interval / 60) % 60;
             _viewModelDeviceSettings.Configuration.SelectedSeconds = interval % 60;
 
-            SetMeasuringInterval();
+            SetStatusInterval();
         }
 
         public void OnMeasIntervalChanged()
