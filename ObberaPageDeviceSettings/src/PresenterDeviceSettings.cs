@@ -578,8 +578,7 @@ namespace Obbera.Page
             }
             _viewModelDeviceSettings.Status.UsageStorage = usage;
 
-            string memPerc = usage.ToString() + " " + Unit.Percent.ToString();
-            _viewModelDeviceSettings.Status.MemoryPercent = memPerc;
+            _viewModelDeviceSettings.Status.MemoryPercent = usage.ToString() + " " + Unit.Percent.ToString();
 
             // Remaining recording time is only computed when there is an interval and a stop
             // condition other than continuous measuring.
@@ -1631,9 +1630,7 @@ namespace Obbera.Page
                 _viewModelDeviceSettings.Configuration.IntervalAllowedSeconds[_viewModelDeviceSettings.Configuration.SelectedSeconds] : 0;
 
             // Example: 1 h, 2 min, 5 s → 3600 + 120 + 5 = 3725 s.
-            int res = hours * 60 * 60 + min * 60 + sec;
-
-            return res;
+            return hours * 60 * 60 + min * 60 + sec;
         }
 
         int GetMeasInterval()
@@ -1644,9 +1641,7 @@ namespace Obbera.Page
 
             int sec = _viewModelDeviceSettings.Configuration.SelectedMeasIntervalSeconds;
 
-            int res = hours * 60 * 60 + min * 60 + sec;
-
-            return res;
+            return hours * 60 * 60 + min * 60 + sec;
         }
         // read from view
         private void WriteMeasuringInterval()
