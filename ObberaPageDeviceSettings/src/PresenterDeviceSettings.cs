@@ -1449,8 +1449,8 @@ namespace Obbera.Page
                         }
                         if (vcs.ChannelUnit == Localize.GetText("unit_7"))
                         {
-                            vcs.MaxThreshold = (float)ConvertCelsiusFahrenheit.CelsiusToFahrenheit((double)VMChannelSettings.MaxThresholdCtd);
-                            vcs.MinThreshold = (float)ConvertCelsiusFahrenheit.CelsiusToFahrenheit((double)VMChannelSettings.MinThresholdCtd);
+                            vcs.MaxThreshold = (float)ConvertCelsiusFahrenheit.CelsiusToFahrenheit(VMChannelSettings.MaxThresholdCtd);
+                            vcs.MinThreshold = (float)ConvertCelsiusFahrenheit.CelsiusToFahrenheit(VMChannelSettings.MinThresholdCtd);
                             vcs.ChannelUnit = Localize.GetText("unit_8");
                         }
                         if (vcs.ChannelUnit == Localize.GetText("unit_160"))
