@@ -125,8 +125,8 @@ namespace Obbera.Page
             channelVM.Name = channelSettings.Name;
             channelVM.NameText = Localize.GetText("ChannelName");
 
-            double minValue = (double)channelSettings.MinThreshold;
-            double maxValue = (double)channelSettings.MaxThreshold;
+            double minValue = channelSettings.MinThreshold;
+            double maxValue = channelSettings.MaxThreshold;
             // For the two percentage units the range is forced to 0 to 100, whatever limits the
             // device reports.
             if (channelSettings.ChannelUnit == Localize.GetText("unit_129"))
