@@ -147,7 +147,6 @@ namespace Obbera.Page
                 {
                     // A fresh view model is created for the new family, so no settings of the
                     // previous logger carry over.
-                    _viewModelDeviceSettings = null;
                     _viewModelDeviceSettings = new VMDeviceSettings();
 
                     // get view for new DeviceFamilyType
