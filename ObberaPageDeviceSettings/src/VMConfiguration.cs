@@ -1166,13 +1166,13 @@ namespace Obbera.Page
             double maxThresh = 30000;
             double minThresh = -30000;
 
-            double thresholdType = 1;
+            double thresholdScale = 1;
             // Only channel 0 is adjusted, and only when at least one channel exists.
             if (VmChannelSettings.Count > 0)
             {
-                thresholdType /= Math.Pow(10, NumOfDecimals);
-                VmChannelSettings[0].MaxThreshold = maxThresh * thresholdType;
-                VmChannelSettings[0].MinThreshold = minThresh * thresholdType;
+                thresholdScale /= Math.Pow(10, NumOfDecimals);
+                VmChannelSettings[0].MaxThreshold = maxThresh * thresholdScale;
+                VmChannelSettings[0].MinThreshold = minThresh * thresholdScale;
 
                 if (VmChannelSettings[0].UpperThreshold > VmChannelSettings[0].MaxThreshold)
                 {
@@ -1221,7 +1221,7 @@ namespace Obbera.Page
                     // With memory-full or cyclic stop, the count is the device maximum, but only
                     // when a channel is active. With no active channel the text is cleared, and
                     // the Length check below then skips the whole calculation.
-                    int activeChannels = this.getActiveChannels();
+                    int activeChannels = this.getActiveChannelCount();
                     if (activeChannels > 0)
                     {
                         logCount = this.MaxNumberOfLogs;
@@ -1281,7 +1281,7 @@ namespace Obbera.Page
             return duration;
         }
 
-        private int getActiveChannels()
+        private int getActiveChannelCount()
         {
             int channels = 0;
             for (int chanCounter = 0; chanCounter < this.VmChannelSettings.Count; chanCounter++)
