@@ -984,10 +984,9 @@ namespace Obbera.Page
                 {
                     if (vmCS.Active)
                     {
-                        var lowerThrd = vmCS.LowerThreshold;
                         // NaN never equals NaN with ==, so Equals is used here, since it does
                         // treat NaN as equal to NaN.
-                        if (lowerThrd.Equals(Double.NaN))
+                        if (vmCS.LowerThreshold.Equals(Double.NaN))
 	            		{
                             vmCS.LowerThreshold = vmCS.MinThreshold;
 	            		}
