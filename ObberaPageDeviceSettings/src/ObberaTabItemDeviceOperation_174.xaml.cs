@@ -67,9 +67,6 @@ namespace Obbera.Page
         /// <param name="e"></param>
         private void ObberaTabItemDeviceOperation_Loaded(object sender, RoutedEventArgs e)
         {
-            string sActivated = Localize.GetText("Activated");
-            string sDeactivated = Localize.GetText("Deactivated");
-            
             // The order of these labels fixes the meaning of CheckedIndex: 0 is Celsius and 1 is
             // Fahrenheit. Reordering them swaps the unit passed to RecalculateTemperatureLimits.
             string[] items = new string[] { Unit.DegreeCelsius.ToString(), Unit.DegreeFahrenheit.ToString() };
