@@ -65,9 +65,6 @@ namespace Obbera.Page
         /// </summary>
         private void ObberaTabItemDeviceOperation_Loaded(object sender, RoutedEventArgs e)
         {
-            Localize.GetText("Activated");
-            Localize.GetText("Deactivated");
-
             // Label order fixes CheckedIndex: 0 is Celsius and 1 is Fahrenheit, and
             // RecalculateTemperatureLimits receives that index.
             var arrTemperatureUnits = new string[] { Unit.DegreeCelsius.ToString(), Unit.DegreeFahrenheit.ToString() };
