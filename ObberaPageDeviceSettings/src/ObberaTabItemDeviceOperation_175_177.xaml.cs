@@ -82,9 +82,6 @@ namespace Obbera.Page
         /// </summary>
         private void ObberaTabItemDeviceOperation_Loaded(object sender, RoutedEventArgs e)
         {
-            Localize.GetText("Activated");
-            Localize.GetText("Deactivated");
-            
             // initializes the unit of the temperature radiobuttongroup
             string[] temperartureUnitLables = new string[] { Unit.DegreeCelsius.ToString(), Unit.DegreeFahrenheit.ToString() };
             // The order of this array defines the checked index passed to
