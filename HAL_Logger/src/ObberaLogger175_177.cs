@@ -230,7 +230,7 @@ namespace HAL_Logger
             retLoggerSettings.AlarmLEDActive = LoggerAlarmLED;
             retLoggerSettings.BatRemaining = this.BatRemaining;
             retLoggerSettings.BatRemainingInPercent = this.BatRemainingInPercent;
-            //Battery Support TSGUI 3940
+            //Battery Support
             if (retLoggerSettings.BatRemainingInPercent > 100)
                 retLoggerSettings.BatRemaining = retLoggerSettings.BatRemainingInPercent = 100;
             
@@ -247,7 +247,7 @@ namespace HAL_Logger
             }
             catch (NotImplementedException)
             {
-                //Display Support TSGUI 3948
+                //Display Support
                 retLoggerSettings.DisplayActive = false;
             }
            
@@ -272,11 +272,10 @@ namespace HAL_Logger
                 retLoggerSettings.ScaledNumDecimals = ScaledNumDecimals;
                 retLoggerSettings.IsSmallCurrentRange = IsSmallCurrentRange;
                 retLoggerSettings.SelectedUnitIndex = SelectedUnitIndex;
-                bool isScaled = IsScaled;
             }
             catch (NotSupportedException)
             {
-                //Scaling Support is optional TSGUI 3956
+                //Scaling Support is optional
             }
             retLoggerSettings.DeliveryAdress = this.DeliveryAdress;
             // This conditional assignment is overwritten unconditionally a few lines below.
@@ -314,10 +313,10 @@ namespace HAL_Logger
             }
             else
                 _minInterval = 2;
-            List<int> chkInerval = new List<int>(2);
-            chkInerval.Add(_minInterval);
-            chkInerval.Add(_cmaxInterval);
-            retLoggerSettings.ChkInterval = chkInerval;
+            List<int> chkInterval = new List<int>(2);
+            chkInterval.Add(_minInterval);
+            chkInterval.Add(_cmaxInterval);
+            retLoggerSettings.ChkInterval = chkInterval;
             // Sockets are addressed from 1, while Toolbox columns and LoggerInfo channel units are
             // addressed from 0; that is why i-1 appears below.
             for (short i = 1; i <= CountChannels; i++)
@@ -586,8 +585,7 @@ namespace HAL_Logger
             if (FindChannel(channelName))
             {
                 int unitIndex = Toolbox.get_UnitId((short)(Socket.Number - 1));
-                Unit retUnit = Unit.KnownIsoUnits.ContainsKey(unitIndex) ? Unit.getUnitByOrdinal(unitIndex) : new DummyUnit(unitIndex);
-                return retUnit;
+                return Unit.KnownIsoUnits.ContainsKey(unitIndex) ? Unit.getUnitByOrdinal(unitIndex) : new DummyUnit(unitIndex);
             }
             throw new ChannelNotFoundException(channelName, DeviceType);
         }
@@ -668,21 +666,19 @@ namespace HAL_Logger
         {
             get
             {
-                DateTime stopDateTime ;
                 int stepDuration = (Prog.Interval * (Prog.NrOfReadings - 1));
                 stepDuration = (stepDuration == 0) ? 1 : stepDuration;
-                stopDateTime = Prog.StartTime.AddSeconds(stepDuration);
                 
-                return stopDateTime;
+                return Prog.StartTime.AddSeconds(stepDuration);
             }
             set
             {
                 // The stop time is pushed to at least one interval after the start. It is then
                 // stored as a number of readings, span/Interval + 1, capped at capacity; for
                 // example a 3600 s span at 60 s gives 61 readings.
-                DateTime nextMinute = Prog.StartTime;
-                nextMinute += new TimeSpan(0, 0, this.Interval);
-                value = (value > nextMinute) ? value : nextMinute;
+                DateTime earliestStop = Prog.StartTime;
+                earliestStop += new TimeSpan(0, 0, this.Interval);
+                value = (value > earliestStop) ? value : earliestStop;
                 int differenceSeconds = Convert.ToInt32((value - Prog.StartTime).TotalSeconds);
                 int numberValuesToStore = Math.Min(differenceSeconds / Prog.Interval + 1, CapacityPerChannel(this.DeviceType, CountSwitchedOnChannels));
                 Prog.NrOfReadings = numberValuesToStore;
@@ -965,8 +961,8 @@ namespace HAL_Logger
                 // largest value a 16-bit signed integer can hold.
                 if (DeviceType.Contains("177") && DeviceType.ToUpper().Contains("T3"))
                 {
-                    if (value > 32767)
-                        value = 32767;
+                    if (value > short.MaxValue)
+                        value = short.MaxValue;
                     Prog.Interval2 = value;
                 }
             }
@@ -978,8 +974,7 @@ namespace HAL_Logger
         {
             if (DataRecoveryEvent != null)
             {
-                EventArgs args = new EventArgs();
-                DataRecoveryEvent(this, args);
+                DataRecoveryEvent(this, new EventArgs());
             }
         }
         

@@ -134,27 +134,27 @@ namespace HAL_Logger
         {
             get
             {
-                IList<ISettingsMeasurand> listCurr = new List<ISettingsMeasurand>();
+                IList<ISettingsMeasurand> currentValues = new List<ISettingsMeasurand>();
                 if (null != this.Toolbox)
                 {
-                    for (short chain = 0; chain < this.Toolbox.NumCols; chain++)
+                    for (short channel = 0; channel < this.Toolbox.NumCols; channel++)
                     {
-                        string chainName = this.Toolbox.get_LongName(chain);
-                        short unitId = this.Toolbox.get_UnitId(chain);
+                        string channelName = this.Toolbox.get_LongName(channel);
+                        short unitId = this.Toolbox.get_UnitId(channel);
 
                         // Unit ids not in the ISO table are wrapped in a DummyUnit, so unknown
                         // units still produce a channel.
-                        Unit chainUnit = Unit.KnownIsoUnits.ContainsKey(unitId) ? Unit.getUnitByOrdinal(unitId) : new DummyUnit(unitId);
-                        ISettingsChannel channelInfo = new SettingsChannel(chainName, typeof(double), chainUnit, false, 0, 0);
+                        Unit channelUnit = Unit.KnownIsoUnits.ContainsKey(unitId) ? Unit.getUnitByOrdinal(unitId) : new DummyUnit(unitId);
+                        ISettingsChannel channelInfo = new SettingsChannel(channelName, typeof(double), channelUnit, false, 0, 0);
                         // Precision is negated, so 2 decimals becomes -2.
-                        channelInfo.Precision = (this.Toolbox.get_NumDecimals(chain) * -1);
+                        channelInfo.Precision = (this.Toolbox.get_NumDecimals(channel) * -1);
                         // Non-numeric columns report NaN instead of a value.
-                        object chainValue = this.Toolbox.get_IsNonNumeric(chain) ? new ObberaDouble(double.NaN) : new ObberaDouble(this.Toolbox.get_Val(chain));
+                        object channelValue = this.Toolbox.get_IsNonNumeric(channel) ? new ObberaDouble(double.NaN) : new ObberaDouble(this.Toolbox.get_Val(channel));
 
-                        listCurr.Add(new Measurand(DateTime.Now, chainValue, channelInfo));
+                        currentValues.Add(new Measurand(DateTime.Now, channelValue, channelInfo));
                     }
                 }
-                return listCurr;
+                return currentValues;
             }
         }
 
@@ -913,9 +913,9 @@ namespace HAL_Logger
                 if (DeviceType.Contains("177") && DeviceType.ToUpper().Contains("T3"))
                 {
                     // The value is capped at 32767, the largest short value.
-                    if (value > 32767)
+                    if (value > short.MaxValue)
                     {
-                        value = 32767;
+                        value = short.MaxValue;
                     }
                     _prog.Interval2 = value;
                 }
@@ -949,15 +949,12 @@ namespace HAL_Logger
         #region ST Methoden
         public List<string> get_Channels()
         {
-            List<string> retValue = new List<string>() { _socketColl[0].Name, _socketColl[1].Name, _socketColl[2].Name, _socketColl[3].Name, _socketColl[4].Name };
-            return retValue;
+            return new List<string>() { _socketColl[0].Name, _socketColl[1].Name, _socketColl[2].Name, _socketColl[3].Name, _socketColl[4].Name };
         }
 
         public string get_CurrentProbeType(int channelIndex)
         {
-            string Value = string.Empty;
-            Value = _socketColl[channelIndex].CurrentProbe;
-            return Value;
+            return _socketColl[channelIndex].CurrentProbe;
         }
 
         internal string ChannelName(int channelIndex)
@@ -1119,8 +1116,7 @@ namespace HAL_Logger
                 // matched the name. A null Toolbox throws here.
                 int socketIndex = Array.FindIndex(_socketColl, s => s.Name == channelName);
                 int unitIndex = Toolbox.get_UnitId((short)(_socketColl[socketIndex].Number - 1));
-                Unit chainUnit = Unit.KnownIsoUnits.ContainsKey(unitIndex) ? Unit.getUnitByOrdinal(unitIndex) : new DummyUnit(unitIndex);
-                return chainUnit;
+                return Unit.KnownIsoUnits.ContainsKey(unitIndex) ? Unit.getUnitByOrdinal(unitIndex) : new DummyUnit(unitIndex);
             }
             else
             {
@@ -1149,14 +1145,12 @@ namespace HAL_Logger
 		{
 			get
 			{
-                DateTime stopDate;
                 // The stop date is the start plus (readings - 1) × interval seconds. For example,
                 // 10 readings every 60 s end 540 s after the start. A result of 0 is bumped to 1
                 // s, so the stop is never equal to the start.
-                int delta = (int)(_prog.Interval * (_prog.NrOfReadings-1));
+                int delta = _prog.Interval * (_prog.NrOfReadings-1);
                 delta = (delta == 0) ? 1 : delta;
-                stopDate = _prog.StartTime.AddSeconds(delta);
-                return stopDate;
+                return _prog.StartTime.AddSeconds(delta);
 			}
 			set
 			{
@@ -1221,8 +1215,7 @@ namespace HAL_Logger
 
 		public List<string> GetProbeTypes(int channelIndex)
 		{
-            List<string> probes = LoggerInfo.GetChannelProbes(this.DeviceType, channelIndex);
-			return probes;
+            return LoggerInfo.GetChannelProbes(this.DeviceType, channelIndex);
 		}
 
 		public override LoggerSettingsBase ReadConfigurationDataFromLogger()
@@ -1301,7 +1294,6 @@ namespace HAL_Logger
                 settingInfo.ScaledNumDecimals = this.ScaledNumDecimals;
                 settingInfo.IsSmallCurrentRange = this.IsSmallCurrentRange;
                 settingInfo.SelectedUnitIndex = this.SelectedUnitIndex;
-                bool val = this.IsScaled;
             }
             catch (NotSupportedException)
             {
@@ -1350,7 +1342,6 @@ namespace HAL_Logger
                 channelSettings.LowerThreshold = get_LowerLimit((short)(channelNum - 1));
                 channelSettings.UpperThreshold = get_UpperLimit((short)(channelNum - 1));
 
-                Convert.ToInt16(channelNum - 1);
                 string unit = LoggerInfo.GetChannelUnit(settingInfo.DeviceType, channelNum - 1);
                 // scaled channels
                 if (settingInfo.DeviceType.Contains("Obbera 175-S"))
@@ -1415,26 +1406,26 @@ namespace HAL_Logger
 
                 bool cpIsInItemsCollection = false;
 
-                List<string> CP = LoggerInfo.GetChannelProbes(DeviceType, channelNum - 1);
-                for (int index = 0; index < CP.Count; index++)
+                List<string> channelProbes = LoggerInfo.GetChannelProbes(DeviceType, channelNum - 1);
+                for (int index = 0; index < channelProbes.Count; index++)
                 {
-                    channelSettings.ProbeType.Add(CP[index]);
+                    channelSettings.ProbeType.Add(channelProbes[index]);
                     // The threshold range is recomputed for every probe. It depends only on the
                     // device type and channel, so the result is the same each time.
                     SetChannelThresholdMinMax(channelSettings, channelNum);
 
-                    if (CP[index].Equals(currentProbetyp))
+                    if (channelProbes[index].Equals(currentProbetyp))
                     {
-                        channelSettings.ActiveProbeType = CP[index];
+                        channelSettings.ActiveProbeType = channelProbes[index];
                         cpIsInItemsCollection = true;
                     }
                 }
 
                 // When the stored probe is not in the list, the last probe is chosen. Below, the
                 // last probe counts as "inactive" whenever there is more than one probe.
-                if (cpIsInItemsCollection == false && CP.Count > 0)
+                if (cpIsInItemsCollection == false && channelProbes.Count > 0)
                 {
-                    channelSettings.ActiveProbeType = CP[CP.Count - 1];
+                    channelSettings.ActiveProbeType = channelProbes[channelProbes.Count - 1];
                 }
 
                 // With exactly one probe the channel is always active. With none it is inactive,
@@ -1458,7 +1449,7 @@ namespace HAL_Logger
                 {
                     channelSettings.Active = true;
                     // The limits are stored scaled, see StoreConfigurationDataToLogger.
-                    double factor = Math.Pow(10, CP.IndexOf(currentProbetyp) < 1 ? settingInfo.ScaledNumDecimals : settingInfo.ScaledNumDecimals - 2.0);
+                    double factor = Math.Pow(10, channelProbes.IndexOf(currentProbetyp) < 1 ? settingInfo.ScaledNumDecimals : settingInfo.ScaledNumDecimals - 2.0);
                     channelSettings.LowerThreshold = (float)(channelSettings.LowerThreshold / factor);
                     channelSettings.UpperThreshold = (float)(channelSettings.UpperThreshold / factor);
                 }
@@ -1733,7 +1724,7 @@ namespace HAL_Logger
 
         public override void StoreConfigurationDataToLogger(LoggerSettingsBase settings)
         {
-            LoggerSettingsBase ldc = settings as LoggerSettingsBase;
+            LoggerSettingsBase ldc = settings;
 
             this.LoggerAlarmLED = ldc.AlarmLEDActive;
             this.DeviceName = ldc.DeviceName;
@@ -1792,16 +1783,16 @@ namespace HAL_Logger
                     // When the active probe is the first in the list (index 0) or is not in the
                     // list (-1), the factor is 10^ScaledNumDecimals instead, so 1.5 with 3
                     // decimals becomes 1500.
-                    double maxSep = Math.Pow(10, settings.ScaledNumDecimals - 2.0);
-                    double maxEINS = Math.Pow(10, settings.ScaledNumDecimals);
+                    double factor = Math.Pow(10, settings.ScaledNumDecimals - 2.0);
+                    double firstProbeFactor = Math.Pow(10, settings.ScaledNumDecimals);
 
                     if (ldc.Channels[i].ProbeType.IndexOf(ldc.Channels[i].ActiveProbeType) < 1)
                     {
-                        maxSep = maxEINS;
+                        factor = firstProbeFactor;
                     }
 
-                    _socketColl[i].LowerLimit = (float)(ldc.Channels[i].LowerThreshold * maxSep);
-                    _socketColl[i].UpperLimit = (float)(ldc.Channels[i].UpperThreshold * maxSep);
+                    _socketColl[i].LowerLimit = (float)(ldc.Channels[i].LowerThreshold * factor);
+                    _socketColl[i].UpperLimit = (float)(ldc.Channels[i].UpperThreshold * factor);
                     _socketColl[i].ScaledNumDecimals = ldc.ScaledNumDecimals;
                     _socketColl[i].ScaledUnitId = ldc.SelectedUnitIndex;
                     _socketColl[i].ScalingOffset = ldc.ScalingLowValue;

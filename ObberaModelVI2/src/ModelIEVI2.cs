@@ -70,7 +70,6 @@ namespace Obbera.Model
         public override void ExportTo(string fileName, IMeasurement measurement)
         {
             Demand.That(fileName, "fileName").IsNotNullOrEmpty();
-            Demand.That(measurement, "measurement").GetType().Equals(typeof(ProtocolMeasurement));
             // With no rows, a certificate failure reported by the protocol is raised as a
             // signature error before the generic no-data error.
             if (measurement.NumberOfRows == 0)
@@ -88,10 +87,10 @@ namespace Obbera.Model
             ProtocolMeasurement pm = (ProtocolMeasurement)measurement;
             
 
-            tcvi2fileClass model = new tcvi2fileClass();
+            tcvi2fileClass vi2File = new tcvi2fileClass();
 
             // The COM result of Add is only checked for null and then released.
-            object result = model.Add(pm.Protocol);
+            object result = vi2File.Add(pm.Protocol);
             if (result == null) throw new Exception("komich");
 
             if (Marshal.IsComObject(result)) Marshal.ReleaseComObject(result);
@@ -99,10 +98,10 @@ namespace Obbera.Model
 
             // The writer is released before the result is checked, so it is freed on failure as
             // well.
-            bool saveVi2Result = model.Save(fileName);
+            bool saveVi2Result = vi2File.Save(fileName);
 
-            if (Marshal.IsComObject(model)) Marshal.ReleaseComObject(model);
-            model = null;
+            if (Marshal.IsComObject(vi2File)) Marshal.ReleaseComObject(vi2File);
+            vi2File = null;
 
             if(!saveVi2Result)
             {
@@ -267,12 +266,10 @@ namespace Obbera.Model
         private IMeasurement OpenFromSDCardFile(string fileName)
         {
             tc17cfile tc17cfile = null;
-            object result = null;
             try
             {
                 tc17cfile = new tc17cfileClass();
-                result = tc17cfile.Convert(fileName);
-                Protocol protocol = result as Protocol;
+                Protocol protocol = tc17cfile.Convert(fileName) as Protocol;
                 if (protocol != null)
                 {
                     ProtocolMeasurement protocolMeasurement = new ProtocolMeasurement(protocol);

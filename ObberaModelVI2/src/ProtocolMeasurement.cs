@@ -170,11 +170,10 @@ namespace Obbera.Model
                 // Empty protocols throw instead of reading row 0.
                 if (this._mProtocol.NumRows > 0)
                 {
-                    var rawutc = this._mProtocol.get_Date(0);
+                    var rawDate = this._mProtocol.get_Date(0);
                     // The raw library date is given the kind matching IsUtc but is not converted,
                     // unlike DateArray, so it can differ from DateArray[0].
-                    var d = DateTime.SpecifyKind(rawutc, this._mProtocol.IsUtc ? DateTimeKind.Utc : DateTimeKind.Local);
-                    return d;
+                    return DateTime.SpecifyKind(rawDate, this._mProtocol.IsUtc ? DateTimeKind.Utc : DateTimeKind.Local);
                 }
                 else
                     throw new LoggerProtocolException("measurement seems to be empty");
@@ -203,9 +202,8 @@ namespace Obbera.Model
                 {
                     // Last row is NumRows - 1; the empty case is handled by the same check as
                     // StartTime.
-                    var rawUtc = this._mProtocol.get_Date(this._mProtocol.NumRows - 1);
-                    var d = DateTime.SpecifyKind(rawUtc, this._mProtocol.IsUtc ? DateTimeKind.Utc : DateTimeKind.Local);
-                    return d;
+                    var rawDate = this._mProtocol.get_Date(this._mProtocol.NumRows - 1);
+                    return DateTime.SpecifyKind(rawDate, this._mProtocol.IsUtc ? DateTimeKind.Utc : DateTimeKind.Local);
                 }
                 else
                     throw new LoggerProtocolException("measurement seems to be empty");
@@ -386,10 +384,9 @@ namespace Obbera.Model
             // Copy relies on Select having marked the row range on the shared protocol first.
             if(this.Protocol.Select(from, to))
             {
-                Protocol p = this.Protocol.Copy() as Protocol;
                 // The copy is a new protocol; its channels are initialised here, so the caller
                 // does not need to do it.
-                ProtocolMeasurement pm = new ProtocolMeasurement(p);
+                ProtocolMeasurement pm = new ProtocolMeasurement(this.Protocol.Copy() as Protocol);
                 pm.InitChannels();
 
                 return pm;

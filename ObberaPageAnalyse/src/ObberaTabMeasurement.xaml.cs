@@ -387,7 +387,7 @@ namespace Obbera.Page
                 double maxValue = double.MinValue;
                 int numValue = 0;
                 double totalsum = 0;
-                ArrayList arr = new ArrayList();
+                ArrayList bounds = new ArrayList();
                 for (int j = 0; j < mMeasurement.NumberOfRows; j++)
                 {
                     try
@@ -414,10 +414,10 @@ namespace Obbera.Page
 
                 // The bounds hold the time span in ticks from first to last sample, paired with
                 // the channel minimum and then the maximum.
-                arr.Add(Convert.ToDouble(maxXValue.Ticks - minXValue.Ticks));
-                arr.Add(minValue);
-                arr.Add(Convert.ToDouble(maxXValue.Ticks - minXValue.Ticks));
-                arr.Add(maxValue);
+                bounds.Add(Convert.ToDouble(maxXValue.Ticks - minXValue.Ticks));
+                bounds.Add(minValue);
+                bounds.Add(Convert.ToDouble(maxXValue.Ticks - minXValue.Ticks));
+                bounds.Add(maxValue);
                 double mean = double.NaN;
                 // The mean is rounded to three decimals and stays NaN when no valid sample exists,
                 // which avoids dividing by zero.
@@ -428,7 +428,7 @@ namespace Obbera.Page
                 string legend = channel.Name + "[" + channel.Unit + "]";
                 // Without valid limits NaN is passed, and InitExpanders then disables the limit
                 // check box for that channel.
-                m_DataSeriesCharacteristics.Add(arr, legend, channel.LimitsAreValid ? channel.LowerLimit : double.NaN, channel.LimitsAreValid ? channel.UpperLimit : double.NaN, maxValue, minValue, mean);
+                m_DataSeriesCharacteristics.Add(bounds, legend, channel.LimitsAreValid ? channel.LowerLimit : double.NaN, channel.LimitsAreValid ? channel.UpperLimit : double.NaN, maxValue, minValue, mean);
                 
             }
 
@@ -721,14 +721,14 @@ namespace Obbera.Page
                 // One NaN-filled array is created for each alarm table column after the first two,
                 // which presumably hold line number and date; a channel with no alarm in a row
                 // keeps NaN there.
-                for (int i = 2; i < AlarmTable.Columns.Count; i++)
+                for (int i = firstDataCol; i < AlarmTable.Columns.Count; i++)
                 {
-                    var FirstColumnValArray = new double[number_of_rows_in_alarmtable];
-                    for (int j = 0; j < FirstColumnValArray.Length; j++)
+                    var columnValues = new double[number_of_rows_in_alarmtable];
+                    for (int j = 0; j < columnValues.Length; j++)
                     {
-                        FirstColumnValArray[j] = double.NaN;
+                        columnValues[j] = double.NaN;
                     }
-                    values.Add(FirstColumnValArray);
+                    values.Add(columnValues);
                 }
                 #endregion declaration
 
@@ -776,13 +776,13 @@ namespace Obbera.Page
 
                     logAlarm = false;
                 }
-                string[] strings = new string[AlarmTable.Columns.Count];
+                string[] columnHeaders = new string[AlarmTable.Columns.Count];
                 for (int i = 0; i < AlarmTable.Columns.Count; i++)
                 {
-                    strings[i] = AlarmTable.Columns[i].Caption;
+                    columnHeaders[i] = AlarmTable.Columns[i].Caption;
                 }
 
-                _vmAlarmArrayList = new VMAlarmArrayList(alarmRowIndex, alarmDateTime, values, strings);
+                _vmAlarmArrayList = new VMAlarmArrayList(alarmRowIndex, alarmDateTime, values, columnHeaders);
             }
             Logger.Debug("Finished ObberaTabMeasurement.FillAlarmArrays");
         }
@@ -793,14 +793,14 @@ namespace Obbera.Page
         /// </summary>
         /// <param name="parent">The parent control owns all Children controls that should become new font values.</param>
         /// <param name="fontSize">The size in double.</param>
-        private void changeTextSizeOfChildren1(DependencyObject parent, double fontSize)
+        private void changeTextSizeOfChildren(DependencyObject parent, double fontSize)
         {
             if (parent == null)
                 return;
 
             if (parent is ContentControl)
             {
-                changeTextSizeOfChildren1((parent as ContentControl).Content as DependencyObject, fontSize);
+                changeTextSizeOfChildren((parent as ContentControl).Content as DependencyObject, fontSize);
             }
 
             if (parent is Panel && (parent as Panel).Children.Count > 0)
@@ -808,9 +808,9 @@ namespace Obbera.Page
                 // Only the first child of a panel is followed here; the other children are reached
                 // through the visual-tree loop below, and an empty panel is skipped.
                 if ((parent as Panel).Children[0] is Panel)
-                    changeTextSizeOfChildren1((parent as Panel).Children[0], fontSize);
+                    changeTextSizeOfChildren((parent as Panel).Children[0], fontSize);
                 else
-                    changeTextSizeOfChildren1((parent as Panel).Children[0], fontSize);
+                    changeTextSizeOfChildren((parent as Panel).Children[0], fontSize);
             }
 
             var nchildrens = VisualTreeHelper.GetChildrenCount(parent);
@@ -831,20 +831,20 @@ namespace Obbera.Page
                         else if (item is TextBlock)
                             (item as TextBlock).FontSize = fontSize;
                         else if (item is Panel || item is Grid || item is ContentPresenter)
-                            changeTextSizeOfChildren1(item, fontSize);
+                            changeTextSizeOfChildren(item, fontSize);
 
                         if (item is ContentControl)
                         {
-                            changeTextSizeOfChildren1((item as ContentControl).Content as DependencyObject, fontSize);
+                            changeTextSizeOfChildren((item as ContentControl).Content as DependencyObject, fontSize);
                         }
                     }
                 }
                 else if (myChild is Panel)
-                    changeTextSizeOfChildren1((myChild as Panel), fontSize);
+                    changeTextSizeOfChildren((myChild as Panel), fontSize);
 
                 if (myChild is ContentControl)
                 {
-                    changeTextSizeOfChildren1((myChild as ContentControl).Content as DependencyObject, fontSize);
+                    changeTextSizeOfChildren((myChild as ContentControl).Content as DependencyObject, fontSize);
                 }
             }
         }
@@ -1103,7 +1103,7 @@ namespace Obbera.Page
 
                 if (t == typeof(Expander))
                 {
-                    changeTextSizeOfChildren1(item as UIElement, _textSizeExpanders);
+                    changeTextSizeOfChildren(item as UIElement, _textSizeExpanders);
                 }
             }
         }

@@ -149,11 +149,11 @@ namespace Obbera.Page
 
                 // Five solid styles, thickness 1 to 5. SelectedLineWidthIndex picks one of them by
                 // position, so saved indices depend on this order.
-                vmChannel.LinesWidth.Add(AddLineStyle(1, 1, 0));
-                vmChannel.LinesWidth.Add(AddLineStyle(2, 1, 0));
-                vmChannel.LinesWidth.Add(AddLineStyle(3, 1, 0));
-                vmChannel.LinesWidth.Add(AddLineStyle(4, 1, 0));
-                vmChannel.LinesWidth.Add(AddLineStyle(5, 1, 0));
+                vmChannel.LinesWidth.Add(CreateLineStyle(1, 1, 0));
+                vmChannel.LinesWidth.Add(CreateLineStyle(2, 1, 0));
+                vmChannel.LinesWidth.Add(CreateLineStyle(3, 1, 0));
+                vmChannel.LinesWidth.Add(CreateLineStyle(4, 1, 0));
+                vmChannel.LinesWidth.Add(CreateLineStyle(5, 1, 0));
                 if (chartIndex >= 0)
                 {
                     vmChannel.SelectedLineWidthIndex = conf.Charts[actualIndex].LineWidthIndex;
@@ -165,9 +165,9 @@ namespace Obbera.Page
 
                 // Order matters because SelectedLineArtIndex is saved by position: 0 is solid
                 // {1,0}, 1 is dash {4,2}, 2 is dot {1,2}, in units of stroke thickness.
-                vmChannel.LinesArt.Add(AddLineStyle(1, 1, 0));
-                vmChannel.LinesArt.Add(AddLineStyle(1, 4, 2));
-                vmChannel.LinesArt.Add(AddLineStyle(1, 1, 2));
+                vmChannel.LinesArt.Add(CreateLineStyle(1, 1, 0));
+                vmChannel.LinesArt.Add(CreateLineStyle(1, 4, 2));
+                vmChannel.LinesArt.Add(CreateLineStyle(1, 1, 2));
                 if (chartIndex >= 0)
                 {
                     vmChannel.SelectedLineArtIndex = conf.Charts[actualIndex].LineArtIndex;
@@ -363,31 +363,31 @@ namespace Obbera.Page
         }
 
 
-        private Line AddLineStyle(int thickness, int array0, int array1)
+        private Line CreateLineStyle(int thickness, int dash, int gap)
         {
-            Line linestylexyz = new Line();
-            linestylexyz.StrokeThickness = thickness;
-            linestylexyz.StrokeDashArray = new DoubleCollection(new double[] { array0, array1 });
+            Line line = new Line();
+            line.StrokeThickness = thickness;
+            line.StrokeDashArray = new DoubleCollection(new double[] { dash, gap });
 
-            return linestylexyz;
+            return line;
         }
 
-        private Line AddLineStyle(int thickness, int array0, int array1, int array2, int array3)
+        private Line CreateLineStyle(int thickness, int dash1, int gap1, int dash2, int gap2)
         {
-            Line linestylexyz = new Line();
-            linestylexyz.StrokeThickness = thickness;
-            linestylexyz.StrokeDashArray = new DoubleCollection(new double[] { array0, array1, array2, array3 });
+            Line line = new Line();
+            line.StrokeThickness = thickness;
+            line.StrokeDashArray = new DoubleCollection(new double[] { dash1, gap1, dash2, gap2 });
 
-            return linestylexyz;
+            return line;
         }
 
-        private Line AddLineStyle(int thickness, int array0, int array1, int array2, int array3, int array4, int array5)
+        private Line CreateLineStyle(int thickness, int dash1, int gap1, int dash2, int gap2, int dash3, int gap3)
         {
-            Line linestylexyz = new Line();
-            linestylexyz.StrokeThickness = thickness;
-            linestylexyz.StrokeDashArray = new DoubleCollection(new double[] { array0, array1, array2, array3, array4, array5 });
+            Line line = new Line();
+            line.StrokeThickness = thickness;
+            line.StrokeDashArray = new DoubleCollection(new double[] { dash1, gap1, dash2, gap2, dash3, gap3 });
 
-            return linestylexyz;
+            return line;
         }
 
         public void AddObberaGraphSettingsView_PropertyChanged(ITGraphSettings view)
@@ -720,13 +720,13 @@ namespace Obbera.Page
             ((ObberaPageImport)_viewImport).Dispatcher.BeginInvoke(DispatcherPriority.Normal, new ThreadStart(() => EnableMainWindowAndShowDefaultCursor()));
         }
 
-        public void SendMail(string _deliveryAdress, string filename)
+        public void SendMail(string deliveryAddress, string filename)
         {
             var mapi = new MapiService();
             // An empty address adds no recipient; the mail client popup lets the user enter one.
-            if ("" != _deliveryAdress)
+            if ("" != deliveryAddress)
             {
-                mapi.AddRecipientTo(_deliveryAdress);
+                mapi.AddRecipientTo(deliveryAddress);
             }
             // An explicit file wins; otherwise the last import file is attached, if any.
             if (!string.IsNullOrEmpty(filename))
@@ -792,7 +792,7 @@ namespace Obbera.Page
             saveFileDialog.CheckPathExists = true;
             saveFileDialog.Filter = Localize.GetText(_viewImport.ResManager, "FileNameFilter");
             saveFileDialog.RestoreDirectory = false;
-            saveFileDialog.FileName = ((ObberaTabItem) ((ObberaTabMeasurement) itabMeasurement).ContainingTabItem).Header.ToString() + ".vi2";
+            saveFileDialog.FileName = ((ObberaTabMeasurement) itabMeasurement).ContainingTabItem.Header.ToString() + ".vi2";
 
             if (saveFileDialog.ShowDialog() != true)
             {

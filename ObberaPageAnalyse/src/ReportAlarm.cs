@@ -111,13 +111,13 @@ namespace Obbera.Page
         /// DevExpress Alarm report.
         /// </summary>
         public ReportAlarm() {
-            // Each diff cell gets the colour handler once here. Each call to DoEvents adds another
+            // Each diff cell gets the colour handler once here. Each call to AttachDiffColorHandlers adds another
             // subscription to the same cells.
             InitializeComponent();
-            ((XRTableCell)this.cellChannel1Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            ((XRTableCell)this.cellChannel2Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            ((XRTableCell)this.cellChannel3Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            ((XRTableCell)this.cellChannel4Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel1Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel2Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel3Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel4Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
         }
 
         /// <summary>Report data.</summary>
@@ -128,12 +128,12 @@ namespace Obbera.Page
         /// <summary>
         /// TableCell. Event TextChanged for color.
         /// </summary>
-        public void DoEvents()
+        public void AttachDiffColorHandlers()
         {
-            ((XRTableCell)this.cellChannel1Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            ((XRTableCell)this.cellChannel2Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            ((XRTableCell)this.cellChannel3Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            ((XRTableCell)this.cellChannel4Diff).TextChanged += new EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel1Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel2Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel3Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel4Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
         }
 
 
@@ -142,7 +142,7 @@ namespace Obbera.Page
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void cellChannel1Value_TextChanged(object sender, EventArgs e)
+        private void cellChannelDiff_TextChanged(object sender, EventArgs e)
         {
             // Parsed values above zero print red, zero and below print blue, and text that is not
             // a number prints black.
@@ -178,7 +178,6 @@ namespace Obbera.Page
             ReportAlarmData data = (ReportAlarmData)rdata;
             DataSource = data.DVAlarmRecordCollection;
             _reportData = data;
-            float width = this.xrTable1.WidthF;
             lbDeviceName.Text = data.DeviceName;
             // The print date is taken when bindings are created, not when the page renders. It is
             // formatted in the general date/time pattern of the current culture.
@@ -352,28 +351,28 @@ namespace Obbera.Page
                         if (i % 2 == 1)
                         {
                             // rot über grenzwert
-                            FormattingRule formattingRuleFB0 = new FormattingRule();
-                            this.FormattingRuleSheet.Add(formattingRuleFB0);
-                            formattingRuleFB0.DataSource = this.DataSource;
-                            formattingRuleFB0.DataMember = this.DataMember;
-                            formattingRuleFB0.Condition = "[cf" + j + "] >= 0.0";
-                            formattingRuleFB0.Formatting.ForeColor = System.Drawing.Color.IndianRed;
-                            xrTable1.Rows[0].Cells[i].FormattingRules.Add(formattingRuleFB0);
+                            FormattingRule formattingRuleAboveLimit = new FormattingRule();
+                            this.FormattingRuleSheet.Add(formattingRuleAboveLimit);
+                            formattingRuleAboveLimit.DataSource = this.DataSource;
+                            formattingRuleAboveLimit.DataMember = this.DataMember;
+                            formattingRuleAboveLimit.Condition = "[cf" + j + "] >= 0.0";
+                            formattingRuleAboveLimit.Formatting.ForeColor = System.Drawing.Color.IndianRed;
+                            xrTable1.Rows[0].Cells[i].FormattingRules.Add(formattingRuleAboveLimit);
                             // blau unter grenzwert
-                            FormattingRule formattingRuleFB1 = new FormattingRule();
-                            this.FormattingRuleSheet.Add(formattingRuleFB1);
-                            formattingRuleFB1.DataSource = this.DataSource;
-                            formattingRuleFB1.DataMember = this.DataMember;
-                            formattingRuleFB1.Condition = "[cf" + j + "] <= 0.0";
-                            formattingRuleFB1.Formatting.ForeColor = System.Drawing.Color.Blue;
-                            xrTable1.Rows[0].Cells[i].FormattingRules.Add(formattingRuleFB1);
+                            FormattingRule formattingRuleBelowLimit = new FormattingRule();
+                            this.FormattingRuleSheet.Add(formattingRuleBelowLimit);
+                            formattingRuleBelowLimit.DataSource = this.DataSource;
+                            formattingRuleBelowLimit.DataMember = this.DataMember;
+                            formattingRuleBelowLimit.Condition = "[cf" + j + "] <= 0.0";
+                            formattingRuleBelowLimit.Formatting.ForeColor = System.Drawing.Color.Blue;
+                            xrTable1.Rows[0].Cells[i].FormattingRules.Add(formattingRuleBelowLimit);
                         }
                     }
                 }
                 #endregion
             }
             // This guards the empty-record case, where the detail row has no cells to resize.
-            if (((XRTableRow)xrTable1.Rows[0]).Cells.Count > 0)
+            if (xrTable1.Rows[0].Cells.Count > 0)
             {
                 // Twenty units move from the id column to the date/time column, so the row's total
                 // width stays the same. Header cells below get the same shift so the columns stay
@@ -490,10 +489,10 @@ namespace Obbera.Page
 			if (disposing && (components != null))
             {
                 components.Dispose();
-                ((XRTableCell)this.cellChannel1Diff).TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                ((XRTableCell)this.cellChannel2Diff).TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                ((XRTableCell)this.cellChannel3Diff).TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                ((XRTableCell)this.cellChannel4Diff).TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
+                this.cellChannel1Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
+                this.cellChannel2Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
+                this.cellChannel3Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
+                this.cellChannel4Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
             }
             base.Dispose(disposing);
         }

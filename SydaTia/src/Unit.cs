@@ -351,7 +351,7 @@ namespace SydaTia
 				// Ordinals 0 and 99 fall through with an empty string and no log entry. Any other
 				// missing key returns the key itself, for example unit_150. Exceptions other than
 				// TranslationNotFoundException propagate.
-				if ( mOrdinal != 0 && mOrdinal != 99 ) // sonst meckerts bei jedem report-header über invalide units
+				if ( mOrdinal != 0 && mOrdinal != Unit.Invalid.Ordinal ) // sonst meckerts bei jedem report-header über invalide units
 				{
 					Logger.Error( "Unit " + mOrdinal + " was not translated" );
 					Logger.Error( Format.Exception( ee ) );
@@ -374,7 +374,7 @@ namespace SydaTia
 			if ( pOrdinal != 0 )
 				NValidate.Framework.Demand.That( pOrdinal, "pOrdinal" ).IsPositive();
 			// Invalid (99) is the result for any ordinal that is not registered.
-			var ret = Unit.mKnownIsoUnits[ (int)Unit.Invalid.Ordinal ];
+			var ret = Unit.mKnownIsoUnits[ Unit.Invalid.Ordinal ];
 			if ( mKnownIsoUnits.Keys.Contains( pOrdinal ) )
 			{
 				Logger.Debug("unit #" + pOrdinal + " found");
@@ -386,7 +386,7 @@ namespace SydaTia
 				// Invalid instead of throwing. For example, 209 shows "Unknown unit no. 209". A
 				// loop over many unknown ordinals shows one dialog each.
 				MessageBox.Show( "Unknown unit no. " + pOrdinal.ToString() );
-				ret = mKnownIsoUnits [ (int)Unit.Invalid.Ordinal ];
+				ret = mKnownIsoUnits [ Unit.Invalid.Ordinal ];
 			}
 			else
 			{

@@ -234,11 +234,11 @@ namespace Obbera.Page.View
             // fixed space and the first two fields are excluded from the divisor. For example, a
             // grid 1000 wide with 10 fields gives (1000 - 225) / 8 = 96 per column. With fewer
             // than 5 fields a fixed width of 120 is used instead.
-            int p = ((int)_dataGrid.ActualWidth - 170 - 55) / (this._dataGrid.FieldLayouts[0].Fields.Count - 2);
+            int dataColumnWidth = ((int)_dataGrid.ActualWidth - 170 - 55) / (this._dataGrid.FieldLayouts[0].Fields.Count - 2);
 
             if (this._dataGrid.FieldLayouts[0].Fields.Count < 5)
             {
-                p = 120;
+                dataColumnWidth = 120;
             }
 
             this._dataGrid.FieldLayouts[0].FieldSettings.CellClickAction = CellClickAction.SelectCell;
@@ -252,7 +252,7 @@ namespace Obbera.Page.View
                 // the converters assigned below.
                 this._dataGrid.FieldLayouts[0].Fields[i].DataType = typeof(string);
             }
-            for (int i = 2; i < this._dataGrid.FieldLayouts[0].Fields.Count; i++)
+            for (int i = ObberaTabMeasurement.firstDataCol; i < this._dataGrid.FieldLayouts[0].Fields.Count; i++)
             {
                 string format = "N1";
                 // Decimal places follow the precision of channel 0 only, also for alarm tables. A
@@ -280,7 +280,7 @@ namespace Obbera.Page.View
                     this._dataGrid.FieldLayouts[0].Fields[i].ConverterParameter = format;
                 }
 
-                this._dataGrid.FieldLayouts[0].Fields[i].Width = new FieldLength(p);
+                this._dataGrid.FieldLayouts[0].Fields[i].Width = new FieldLength(dataColumnWidth);
                 this._dataGrid.FieldLayouts[0].Fields[i].Settings.CellMinWidth = 60;
 
                 Style alarmStyle = new Style();
@@ -308,7 +308,7 @@ namespace Obbera.Page.View
                     MultiDataTrigger trigger1 = new MultiDataTrigger();
                     Binding b1 = new Binding("DataItem.value" + (i - 1))
                     {
-                        Converter = new AlarmTableColorConverter1()
+                        Converter = new AlarmTableColorConverter()
                     };
                     trigger1.Conditions.Add(new Condition(b1, true));
                     trigger1.Setters.Add(new Setter(CellValuePresenter.ForegroundProperty, Brushes.Red));
@@ -458,7 +458,7 @@ namespace Obbera.Page.View
                         st.Append(row.Cells[1].Value);
                         st.Append("\t");
 
-                        for (int i = 2; i < this._dataGrid.FieldLayouts[0].Fields.Count; i++)
+                        for (int i = ObberaTabMeasurement.firstDataCol; i < this._dataGrid.FieldLayouts[0].Fields.Count; i++)
                         {
                             st.Append(row.Cells[i].ConvertedValue);
                             st.Append("\t");
@@ -568,16 +568,16 @@ namespace Obbera.Page.View
             // The first and last selected records can be in either order depending on the drag
             // direction. After the swap, min holds the smaller row index and max holds the larger
             // one. For example, selecting from row 40 up to row 12 stores min 12 and max 40.
-            int define_Max = MeasurementRow(this._dataGrid.SelectedItems.Records[0]);
-            int define_Min = MeasurementRow(this._dataGrid.SelectedItems.Records[this._dataGrid.SelectedItems.Records.Count - 1]);
-            if (define_Max > define_Min)
+            int minRow = MeasurementRow(this._dataGrid.SelectedItems.Records[0]);
+            int maxRow = MeasurementRow(this._dataGrid.SelectedItems.Records[this._dataGrid.SelectedItems.Records.Count - 1]);
+            if (minRow > maxRow)
             {
-                int temp = define_Min;
-                define_Min = define_Max;
-                define_Max = temp;
+                int temp = maxRow;
+                maxRow = minRow;
+                minRow = temp;
             }
-            gridSelectionInfo.min = define_Max;
-            gridSelectionInfo.max = define_Min;
+            gridSelectionInfo.min = minRow;
+            gridSelectionInfo.max = maxRow;
             gridSelectionInfo.NumberOfSelectedValues = this._dataGrid.SelectedItems.Records.Count;
             //NORM: Time consuming work completed - set normal cursor
             _obberaTabMeasurement.Dispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, NormalCursor, null);
@@ -596,7 +596,7 @@ namespace Obbera.Page.View
 
         #region ValueConverter
         [ValueConversion(typeof(double), typeof(bool))]
-        public class AlarmTableColorConverter1 : IValueConverter
+        public class AlarmTableColorConverter : IValueConverter
         {
             public object Convert(object value, System.Type targetType, object parameter, CultureInfo culture)
             {
